@@ -1,0 +1,14 @@
+public enum eFriendCall_Type
+{
+	/// <summary>
+	/// Numbered from 0 in declaration order; inserting a member shifts every later value.
+	/// </summary>
+	FRIENDCALL_INVITE_FRIEND_REQ,
+	FRIENDCALL_INVITE_FRIEND_ACK,
+	FRIENDCALL_DELETE_FRIEND_REQ,
+	FRIENDCALL_DELETE_FRIEND_ACK,
+	FRIENDCALL_FRIENDSHIP_SEND,
+	FRIENDCALL_INVITE_KAKAOUSER,
+    FRIENDCALL_PESTER_GAMEFRIEND_REQ,
+    FRIENDCALL_PESTER_GAMEFRIEND_ACK
+}
