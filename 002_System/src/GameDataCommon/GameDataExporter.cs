@@ -37,7 +37,7 @@ namespace GameDataCommon
 			
 			string strType = System.Enum.GetName( typeof(GameDataType), eType );
 			string strData = strType.Replace("GAMEDATA_TYPE_", "" );
-			Type _Type = System.Type.GetType(strData);
+			Type _Type = Array.Find( typeof(iDataBase).Assembly.GetTypes(), t => t.Name == strData );
 			tGameData = System.Activator.CreateInstance( _Type ) as iDataBase;
 			
 			return tGameData ;

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameDataCommon;
+using Xunit;
+
+public class GameDataExporterTests : IDisposable
+{
+	readonly string m_strFolder = Path.Combine(Path.GetTempPath(), "sheets-" + Guid.NewGuid().ToString("N"));
+
+	public GameDataExporterTests()
+	{
+		Directory.CreateDirectory(m_strFolder);
+		TestWorld.UseLibraryFolder();
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(m_strFolder, true);
+	}
+
+	Dictionary<long, object> ExportAndImport(string strTable, string strCsv)
+	{
+		File.WriteAllText(Path.Combine(m_strFolder, strTable + ".csv"), strCsv);
+		string strOut = Path.Combine(m_strFolder, "out");
+		SheetExporter.ExportFolder(m_strFolder, strOut);
+		Dictionary<long, object> dicRows;
+		GameDataExporter.Import(Path.Combine(strOut, strTable + SheetExporter.STR_DATA_EXTENSION), out dicRows);
+		return dicRows;
+	}
+
+	[Fact]
+	public void ShippedSheetsExportAndReadBack()
+	{
+		TestWorld.ExportData();
+		Dictionary<long, object> dicItems;
+		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "ITEMS.bytes"), out dicItems);
+		ITEMS kItem = (ITEMS)dicItems[1002];
+		Assert.Equal(1, kItem.SuitClass);
+		Assert.Equal(102, kItem.SuitID);
+		Assert.Equal("Icon_Suit_102", kItem.Icon);
+
+		Dictionary<long, object> dicList;
+		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "COLLECTION_LIST.bytes"), out dicList);
+		Assert.Equal("1001,1002", ((COLLECTION_LIST)dicList[1]).ItemID);
+
+		foreach (string strFile in Directory.GetFiles(Path.Combine(TestWorld.RepoRoot, "002_System", "sheets"), "*.csv"))
+		{
+			Dictionary<long, object> dicRows;
+			GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, Path.GetFileNameWithoutExtension(strFile) + ".bytes"), out dicRows);
+			Assert.Equal(File.ReadAllLines(strFile).Length - 1, dicRows.Count);
+		}
+	}
+
+	[Fact]
+	public void TableInNamespaceExports()
+	{
+		Dictionary<long, object> dicRows = ExportAndImport("QUESTS", "ID,Type,NpcType,RewardId,StartQuestElementId\n7,1,2,30,40\n");
+		Assert.Equal(40, ((QUESTS)dicRows[7]).StartQuestElementId);
+	}
+
+	[Fact]
+	public void EmptyFirstCellAndBadCellSkipTheirRows()
+	{
+		StringWriter kOut = new StringWriter();
+		TextWriter kOld = Console.Out;
+		Console.SetOut(kOut);
+		Dictionary<long, object> dicRows;
+		try
+		{
+			dicRows = ExportAndImport("CUSTOMIZE", "ID,Type,Gender,Index,ResourceName\n11,1,1,1,Face_11\n,1,1,2,Face_12\n13,x7,2,1,Face_13\n14,2,2,2,Hair_14\n");
+		}
+		finally
+		{
+			Console.SetOut(kOld);
+		}
+		Assert.Equal(new long[] { 11, 14 }, new List<long>(dicRows.Keys).ToArray());
+		Assert.Contains("[ERROR!! Check This Value] ==> x7", kOut.ToString());
+	}
+
+	[Fact]
+	public void ZeroIdStopsTheExportNamingTheTable()
+	{
+		File.WriteAllText(Path.Combine(m_strFolder, "CUSTOMIZE.csv"), "ID,Type,Gender,Index,ResourceName\n0,1,1,1,Face_0\n");
+		Exception e = Assert.Throws<Exception>(() => SheetExporter.ExportFolder(m_strFolder, Path.Combine(m_strFolder, "out")));
+		Assert.Equal("CUSTOMIZE serializer error", e.Message);
+	}
+
+	[Fact]
+	public void SheetNamesMapToDataTypes()
+	{
+		Assert.Equal(GameDataType.GAMEDATA_TYPE_RUNE_PREFIX, GameDataExporter.GetGameDataType("RUNE_PREFIX"));
+		Assert.Equal(GameDataType.GAMEDATA_TYPE_NONE, GameDataExporter.GetGameDataType("NOT_A_SHEET"));
+		Assert.Equal(GameDataType.GAMEDATA_TYPE_NONE, GameDataExporter.GetGameDataType("MAX"));
+	}
+}
