@@ -24,7 +24,7 @@ public class AvatarCreateEvent : MonoBehaviour
     Actor m_kSuitActor;
     Actor m_kPetActor;
 
-    eClassType m_eClassType;
+    eSuitClassType m_eClassType;
 
     //연출을 진행하기 위한 딜레이값들
     public float step1Delay = 0.65f;
@@ -181,7 +181,7 @@ public class AvatarCreateEvent : MonoBehaviour
         if (GameDataUtil.Get_SUITS(dataItem.SuitID, out kSuitData) == false)
             return;
 
-        m_eClassType = (eClassType)dataItem.SuitClass;
+        m_eClassType = (eSuitClassType)dataItem.SuitClass;
 
         // Preview-only suit data: level 1 with grade and enhance forced to their maxima. Weapon
         // index -2 matches the weapon item's m_lIdx below, which ties the two together.

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ClassSelect_HeroItem : MonoBehaviour 
 {
-    public eClassType m_eClassType;
+    public eSuitClassType m_eClassType;
 
     UIToggle m_toggle;
     //클래스가 있는 경우

@@ -161,7 +161,7 @@ public class Panel_Attendance : MonoBehaviour
             DestroyImmediate(m_kGrid.transform.GetChild(0).gameObject);
         }
 
-        Dictionary<long, System.Object> pobList = GameDataUtil.GetGameDataList(GameDataType.T_LOGIN_REWARD);
+        Dictionary<long, System.Object> pobList = GameDataUtil.GetGameDataList(GameDataType.GAMEDATA_TYPE_LOGIN_REWARD);
 
         int iCount = 0;
 

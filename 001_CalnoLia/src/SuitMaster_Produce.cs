@@ -6,7 +6,7 @@ public class SuitMaster_Produce : MonoBehaviour
 	public static SuitMaster_Produce instance;
 
 	//모든 의상 TableID
-	static Dictionary<eClassType, List<long>> g_dicAllSuitTableID;
+	static Dictionary<eSuitClassType, List<long>> g_dicAllSuitTableID;
 	static int MAX_SUIT_LIST_COUNT = 5;
 	
 	public Transform m_transSuitListItemPrefab;
@@ -73,7 +73,7 @@ public class SuitMaster_Produce : MonoBehaviour
 		bool bRepostion = true;
 		
 		//모든 의상을 보여줌
-		eClassType eType = RecvGlobalData.g_kAvatarData.m_eClassType;
+		eSuitClassType eType = RecvGlobalData.g_kAvatarData.m_eClassType;
 		// The list always has at least MAX_SUIT_LIST_COUNT slots. With 3 suits for the class you
 		// get 5 items: the 3 suits, then two empty slots with table ID 0, keyed by their index 3
 		// and 4.
@@ -410,7 +410,7 @@ public class SuitMaster_Produce : MonoBehaviour
 	/// </summary>
 	void InitAllSuitID()
     {
-		g_dicAllSuitTableID = new Dictionary<eClassType, List<long>>();
+		g_dicAllSuitTableID = new Dictionary<eSuitClassType, List<long>>();
 		
 		Dictionary<long, object> dicListMap = GameDataUtil.g_mapList[8];
 		foreach (KeyValuePair<long, object> pkKeyValue in dicListMap)
@@ -429,7 +429,7 @@ public class SuitMaster_Produce : MonoBehaviour
 				for (int i = 0; i < strItemTableIDArray.Length; i++)
 				{
 					long lItemTableID = System.Convert.ToInt64(strItemTableIDArray[i]);
-					eClassType eType = (eClassType)(pkCollectionData.SuitClass);
+					eSuitClassType eType = (eSuitClassType)(pkCollectionData.SuitClass);
 
 					if(!g_dicAllSuitTableID.ContainsKey(eType))
                     {

@@ -589,6 +589,7 @@ namespace CalnoLia
 					try
 					{
 						Client.m_stream.Read(m_packetBuffer, 0, 2048);
+						m_iTotalRecvLength += GetReadDataLength();
 
 						// Crc check
 						IsValidCRC();

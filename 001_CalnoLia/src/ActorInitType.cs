@@ -1,0 +1,7 @@
+/// <summary>
+/// Where an actor is set up.
+/// </summary>
+public enum ActorInitType
+{
+	AvatarSelect
+}

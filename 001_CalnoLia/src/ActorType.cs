@@ -1,0 +1,5 @@
+public enum ActorType
+{
+	Hero,
+	Pet
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// One suit made by a craft.
+/// </summary>
+public class SuitMasterResultInfo
+{
+	public RecvSuitData m_kResultSuitData;
+}

@@ -1,0 +1,6 @@
+public enum eAttendanceDrawState
+{
+	None,
+	Receive,
+	Possible,
+}

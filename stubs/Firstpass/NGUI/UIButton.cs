@@ -1,0 +1,91 @@
+// Stands in for NGUI's UIButton. A click reaches a screen as the player's `send` (a SendMessage to the button's node),
+// so the button here keeps its state and tints its target widget: the default colour while enabled, the disabled
+// colour while not, and shows its normal sprite on the target sprite.
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+	// The node whose widget the button tints; its own node when not set.
+	public GameObject tweenTarget;
+	public Color disabledColor = Color.gray;
+
+	bool m_bInit = false;
+	bool m_bIsEnabled = true;
+	Color m_defaultColor = Color.white;
+	string m_strNormalSprite = string.Empty;
+
+	void Awake()
+	{
+		Init();
+	}
+
+	// The default colour and the normal sprite start as the target widget shows them.
+	void Init()
+	{
+		if (m_bInit)
+			return;
+		m_bInit = true;
+		UIWidget kWidget = GetTargetWidget();
+		if (kWidget != null)
+			m_defaultColor = kWidget.color;
+		UISprite kSprite = kWidget as UISprite;
+		if (kSprite != null)
+			m_strNormalSprite = kSprite.spriteName;
+	}
+
+	UIWidget GetTargetWidget()
+	{
+		GameObject objTarget = (tweenTarget != null) ? tweenTarget : gameObject;
+		return objTarget.GetComponent<UIWidget>();
+	}
+
+	void UpdateColor()
+	{
+		UIWidget kWidget = GetTargetWidget();
+		if (kWidget != null)
+			kWidget.color = m_bIsEnabled ? m_defaultColor : disabledColor;
+	}
+
+	public bool isEnabled
+	{
+		get { return m_bIsEnabled; }
+		set
+		{
+			Init();
+			m_bIsEnabled = value;
+			UpdateColor();
+		}
+	}
+
+	public Color defaultColor
+	{
+		get
+		{
+			Init();
+			return m_defaultColor;
+		}
+		set
+		{
+			Init();
+			m_defaultColor = value;
+			UpdateColor();
+		}
+	}
+
+	public string normalSprite
+	{
+		get
+		{
+			Init();
+			return m_strNormalSprite;
+		}
+		set
+		{
+			Init();
+			m_strNormalSprite = value;
+			UISprite kSprite = GetTargetWidget() as UISprite;
+			if (kSprite != null)
+				kSprite.spriteName = value;
+		}
+	}
+}

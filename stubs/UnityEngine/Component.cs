@@ -1,0 +1,190 @@
+// Stand-in for the Unity engine (Component, Behaviour, MonoBehaviour); not a copy of Unity.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject m_kGameObject;
+		// Private fields a view set; Instantiate copies them like serialized fields.
+		internal HashSet<string> m_setViewField;
+
+		public GameObject gameObject
+		{
+			get { return m_kGameObject; }
+		}
+
+		public Transform transform
+		{
+			get { return m_kGameObject == null ? null : m_kGameObject.transform; }
+		}
+
+		public string tag
+		{
+			get { return m_kGameObject.tag; }
+			set { m_kGameObject.tag = value; }
+		}
+
+		internal override string GetName()
+		{
+			return m_kGameObject == null ? string.Empty : m_kGameObject.name;
+		}
+
+		internal override void SetName(string strName)
+		{
+			if (m_kGameObject != null)
+			{
+				m_kGameObject.name = strName;
+			}
+		}
+
+		public T GetComponent<T>()
+		{
+			return m_kGameObject.GetComponent<T>();
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return m_kGameObject.GetComponent(type);
+		}
+
+		public T[] GetComponents<T>()
+		{
+			return m_kGameObject.GetComponents<T>();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return m_kGameObject.GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			return m_kGameObject.GetComponentInChildren<T>(includeInactive);
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			return m_kGameObject.GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			return m_kGameObject.GetComponentsInChildren<T>(includeInactive);
+		}
+
+		public T GetComponentInParent<T>()
+		{
+			return m_kGameObject.GetComponentInParent<T>();
+		}
+
+		public void SendMessage(string methodName)
+		{
+			m_kGameObject.SendMessage(methodName);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			m_kGameObject.SendMessage(methodName, value);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			m_kGameObject.SendMessage(methodName, value, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			m_kGameObject.SendMessage(methodName, options);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			m_kGameObject.BroadcastMessage(methodName, parameter, options);
+		}
+
+		public bool CompareTag(string strTag)
+		{
+			return m_kGameObject.CompareTag(strTag);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool m_bEnabled = true;
+
+		public bool enabled
+		{
+			get { return m_bEnabled; }
+			set
+			{
+				if (m_bEnabled == value)
+				{
+					return;
+				}
+				m_bEnabled = value;
+				Engine.OnEnabledChanged(this);
+			}
+		}
+
+		public bool isActiveAndEnabled
+		{
+			get { return m_bEnabled && m_kGameObject != null && m_kGameObject.activeInHierarchy; }
+		}
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool m_bAwoken;
+		internal bool m_bOnEnableCalled;
+		internal bool m_bStarted;
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			return Engine.StartCoroutine(this, routine, null);
+		}
+
+		public Coroutine StartCoroutine(string methodName)
+		{
+			return StartCoroutine(methodName, null);
+		}
+
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			IEnumerator routine = Engine.InvokeMethod(this, methodName, value) as IEnumerator;
+			if (routine == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			return Engine.StartCoroutine(this, routine, methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Engine.StopCoroutines(this, kCoroutine => kCoroutine.m_strMethodName == methodName);
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			Engine.StopCoroutines(this, kCoroutine => kCoroutine.m_kRoutine == routine);
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			Engine.StopCoroutines(this, kCoroutine => kCoroutine == routine);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopCoroutines(this, kCoroutine => true);
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+	}
+}

@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine (UnityEngine.Debug): logs go to standard output; not a copy of Unity.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Write(message == null ? "Null" : message.ToString());
+		}
+
+		public static void Log(object message, Object context)
+		{
+			Log(message);
+		}
+
+		public static void LogFormat(string format, params object[] args)
+		{
+			Log(string.Format(format, args));
+		}
+
+		public static void LogWarning(object message)
+		{
+			Write("Warning: " + message);
+		}
+
+		public static void LogWarning(object message, Object context)
+		{
+			LogWarning(message);
+		}
+
+		public static void LogError(object message)
+		{
+			Write("Error: " + message);
+		}
+
+		public static void LogError(object message, Object context)
+		{
+			LogError(message);
+		}
+
+		public static void LogErrorFormat(string format, params object[] args)
+		{
+			LogError(string.Format(format, args));
+		}
+
+		public static void LogException(Exception exception)
+		{
+			EnginePlayer.g_listException.Add(exception);
+			Write("Exception: " + exception);
+		}
+
+		static void Write(string strText)
+		{
+			Console.Out.WriteLine(strText);
+			Console.Out.Flush();
+		}
+	}
+}

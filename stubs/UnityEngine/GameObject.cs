@@ -1,0 +1,262 @@
+// Stand-in for the Unity engine (UnityEngine.GameObject); not a copy of Unity.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions
+	{
+		RequireReceiver = 0,
+		DontRequireReceiver = 1
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal List<Component> m_listComponent = new List<Component>();
+		internal bool m_bActiveSelf = true;
+		internal bool m_bAsset;
+		internal bool m_bDontDestroyOnLoad;
+		Transform m_kTransform;
+
+		public int layer;
+		public string tag = "Untagged";
+
+		public GameObject() : this("New Game Object")
+		{
+		}
+
+		public GameObject(string name) : this(name, true)
+		{
+		}
+
+		public GameObject(string name, params Type[] components) : this(name, true)
+		{
+			foreach (Type type in components)
+			{
+				AddComponent(type);
+			}
+		}
+
+		internal GameObject(string strName, bool bInScene)
+		{
+			this.name = strName;
+			m_kTransform = new Transform();
+			m_kTransform.m_kGameObject = this;
+			m_listComponent.Add(m_kTransform);
+			if (bInScene)
+			{
+				Engine.g_listRoot.Add(this);
+			}
+			else
+			{
+				m_bAsset = true;
+			}
+		}
+
+		public Transform transform
+		{
+			get { return m_kTransform; }
+		}
+
+		public GameObject gameObject
+		{
+			get { return this; }
+		}
+
+		public bool activeSelf
+		{
+			get { return m_bActiveSelf; }
+		}
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (m_bAsset || m_bDestroyed)
+				{
+					return false;
+				}
+				for (Transform trans = m_kTransform; trans != null; trans = trans.parent)
+				{
+					if (trans.gameObject.m_bActiveSelf == false)
+					{
+						return false;
+					}
+				}
+				return true;
+			}
+		}
+
+		public void SetActive(bool value)
+		{
+			if (m_bActiveSelf == value)
+			{
+				return;
+			}
+			bool bWasActive = activeInHierarchy;
+			m_bActiveSelf = value;
+			Engine.OnActiveChanged(this, bWasActive);
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(Type componentType)
+		{
+			Component kComponent = Engine.CreateComponent(this, componentType);
+			if (activeInHierarchy)
+			{
+				Engine.Activate(kComponent);
+			}
+			return kComponent;
+		}
+
+		public T GetComponent<T>()
+		{
+			return (T)(object)GetComponent(typeof(T));
+		}
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component kComponent in m_listComponent)
+			{
+				if (type.IsInstanceOfType(kComponent) && !kComponent.m_bDestroyed)
+				{
+					return kComponent;
+				}
+			}
+			return null;
+		}
+
+		public T[] GetComponents<T>()
+		{
+			List<T> list = new List<T>();
+			foreach (Component kComponent in m_listComponent)
+			{
+				if (kComponent is T && !kComponent.m_bDestroyed)
+				{
+					list.Add((T)(object)kComponent);
+				}
+			}
+			return list.ToArray();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			T[] arr = GetComponentsInChildren<T>(includeInactive);
+			return arr.Length > 0 ? arr[0] : default(T);
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			return GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<T> list = new List<T>();
+			if (includeInactive || m_bAsset || activeInHierarchy)
+			{
+				CollectInChildren(this, includeInactive, list);
+			}
+			return list.ToArray();
+		}
+
+		static void CollectInChildren<T>(GameObject obj, bool bIncludeInactive, List<T> list)
+		{
+			if (bIncludeInactive == false && obj.m_bActiveSelf == false)
+			{
+				return;
+			}
+			list.AddRange(obj.GetComponents<T>());
+			foreach (Transform trans in obj.transform.m_listChild.ToArray())
+			{
+				CollectInChildren(trans.gameObject, bIncludeInactive, list);
+			}
+		}
+
+		public T GetComponentInParent<T>()
+		{
+			for (Transform trans = m_kTransform; trans != null; trans = trans.parent)
+			{
+				T kFound = trans.gameObject.GetComponent<T>();
+				if (kFound != null)
+				{
+					return kFound;
+				}
+			}
+			return default(T);
+		}
+
+		public void SendMessage(string methodName)
+		{
+			Engine.SendMessage(this, methodName, null, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			Engine.SendMessage(this, methodName, value, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			Engine.SendMessage(this, methodName, value, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			Engine.SendMessage(this, methodName, null, options);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			foreach (Transform trans in GetComponentsInChildren<Transform>())
+			{
+				Engine.SendMessage(trans.gameObject, methodName, parameter, SendMessageOptions.DontRequireReceiver);
+			}
+		}
+
+		public bool CompareTag(string strTag)
+		{
+			return tag == strTag;
+		}
+
+		// Finds an active object by name or by path ("A/B/C"; a leading "/" means A is a root).
+		public static GameObject Find(string name)
+		{
+			bool bRootOnly = name.StartsWith("/");
+			string strPath = bRootOnly ? name.Substring(1) : name;
+			int iSlash = strPath.IndexOf('/');
+			string strFirst = iSlash < 0 ? strPath : strPath.Substring(0, iSlash);
+			string strRest = iSlash < 0 ? null : strPath.Substring(iSlash + 1);
+			foreach (GameObject obj in Engine.AllSceneObjects())
+			{
+				if (obj.name != strFirst || obj.activeInHierarchy == false)
+				{
+					continue;
+				}
+				if (bRootOnly && obj.transform.parent != null)
+				{
+					continue;
+				}
+				if (strRest == null)
+				{
+					return obj;
+				}
+				Transform trans = obj.transform.Find(strRest);
+				if (trans != null && trans.gameObject.activeInHierarchy)
+				{
+					return trans.gameObject;
+				}
+			}
+			return null;
+		}
+	}
+}

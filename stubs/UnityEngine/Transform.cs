@@ -1,0 +1,221 @@
+// Stand-in for the Unity engine (UnityEngine.Transform: the node tree); not a copy of Unity.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		internal List<Transform> m_listChild = new List<Transform>();
+		internal Transform m_kParent;
+
+		public Vector3 localPosition = Vector3.zero;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+
+		internal Transform()
+		{
+		}
+
+		public Transform parent
+		{
+			get { return m_kParent; }
+			set { SetParent(value, true); }
+		}
+
+		public Transform root
+		{
+			get
+			{
+				Transform trans = this;
+				while (trans.m_kParent != null)
+				{
+					trans = trans.m_kParent;
+				}
+				return trans;
+			}
+		}
+
+		public int childCount
+		{
+			get { return m_listChild.Count; }
+		}
+
+		public Transform GetChild(int index)
+		{
+			return m_listChild[index];
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return m_listChild.ToArray().GetEnumerator();
+		}
+
+		public void SetParent(Transform parent)
+		{
+			SetParent(parent, true);
+		}
+
+		public void SetParent(Transform parent, bool worldPositionStays)
+		{
+			if (m_kParent == parent)
+			{
+				return;
+			}
+			Vector3 vPosition = position;
+			Quaternion qRotation = rotation;
+			Vector3 vScale = lossyScale;
+			bool bWasActive = gameObject.activeInHierarchy;
+			if (m_kParent != null)
+			{
+				m_kParent.m_listChild.Remove(this);
+			}
+			else
+			{
+				Engine.g_listRoot.Remove(gameObject);
+			}
+			m_kParent = parent;
+			if (parent != null)
+			{
+				parent.m_listChild.Add(this);
+				Engine.SetAsset(gameObject, parent.gameObject.m_bAsset);
+			}
+			else if (gameObject.m_bAsset == false)
+			{
+				Engine.g_listRoot.Add(gameObject);
+			}
+			if (worldPositionStays)
+			{
+				position = vPosition;
+				rotation = qRotation;
+				Vector3 vParentScale = parent == null ? Vector3.one : parent.lossyScale;
+				localScale = new Vector3(Divide(vScale.x, vParentScale.x), Divide(vScale.y, vParentScale.y), Divide(vScale.z, vParentScale.z));
+			}
+			Engine.OnActiveChanged(gameObject, bWasActive);
+		}
+
+		static float Divide(float f, float fBy)
+		{
+			return fBy == 0f ? 0f : f / fBy;
+		}
+
+		public Vector3 position
+		{
+			get
+			{
+				if (m_kParent == null)
+				{
+					return localPosition;
+				}
+				return m_kParent.position + m_kParent.rotation * Vector3.Scale(m_kParent.lossyScale, localPosition);
+			}
+			set
+			{
+				if (m_kParent == null)
+				{
+					localPosition = value;
+					return;
+				}
+				Vector3 vLocal = Quaternion.Inverse(m_kParent.rotation) * (value - m_kParent.position);
+				Vector3 vScale = m_kParent.lossyScale;
+				localPosition = new Vector3(Divide(vLocal.x, vScale.x), Divide(vLocal.y, vScale.y), Divide(vLocal.z, vScale.z));
+			}
+		}
+
+		public Quaternion rotation
+		{
+			get { return m_kParent == null ? localRotation : m_kParent.rotation * localRotation; }
+			set { localRotation = m_kParent == null ? value : Quaternion.Inverse(m_kParent.rotation) * value; }
+		}
+
+		public Vector3 lossyScale
+		{
+			get { return m_kParent == null ? localScale : Vector3.Scale(m_kParent.lossyScale, localScale); }
+		}
+
+		public Vector3 localEulerAngles
+		{
+			get { return localRotation.eulerAngles; }
+			set { localRotation = Quaternion.Euler(value); }
+		}
+
+		public Vector3 eulerAngles
+		{
+			get { return rotation.eulerAngles; }
+			set { rotation = Quaternion.Euler(value); }
+		}
+
+		// Relative path of child names ("A/B"); null when a step is missing.
+		public Transform Find(string n)
+		{
+			Transform trans = this;
+			foreach (string strName in n.Split('/'))
+			{
+				Transform kFound = null;
+				foreach (Transform kChild in trans.m_listChild)
+				{
+					if (kChild.name == strName)
+					{
+						kFound = kChild;
+						break;
+					}
+				}
+				if (kFound == null)
+				{
+					return null;
+				}
+				trans = kFound;
+			}
+			return trans;
+		}
+
+		public Transform FindChild(string n)
+		{
+			return Find(n);
+		}
+
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform trans = this; trans != null; trans = trans.m_kParent)
+			{
+				if (trans == parent)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		List<Transform> Siblings
+		{
+			get { return m_kParent != null ? m_kParent.m_listChild : Engine.RootTransforms(); }
+		}
+
+		public int GetSiblingIndex()
+		{
+			return Siblings.IndexOf(this);
+		}
+
+		public void SetSiblingIndex(int index)
+		{
+			if (m_kParent == null)
+			{
+				Engine.g_listRoot.Remove(gameObject);
+				Engine.g_listRoot.Insert(Mathf.Clamp(index, 0, Engine.g_listRoot.Count), gameObject);
+				return;
+			}
+			m_kParent.m_listChild.Remove(this);
+			m_kParent.m_listChild.Insert(Mathf.Clamp(index, 0, m_kParent.m_listChild.Count), this);
+		}
+
+		public void SetAsFirstSibling()
+		{
+			SetSiblingIndex(0);
+		}
+
+		public void SetAsLastSibling()
+		{
+			SetSiblingIndex(int.MaxValue);
+		}
+	}
+}
