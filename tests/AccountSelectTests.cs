@@ -19,25 +19,14 @@ public class AccountSelectTests
 		EnginePlayer.RunFrame();
 	}
 
-	static bool RunUntil(Func<bool> funcDone, int iMaxFrames = 300)
-	{
-		for (int i = 0; i < iMaxFrames; i++)
-		{
-			if (funcDone())
-				return true;
-			EnginePlayer.RunFrame();
-		}
-		return funcDone();
-	}
-
 	static bool InAvatarSelect()
 	{
-		return AvatarSelect.instance != null;
+		return TestWorld.SceneName == "AvatarSelect";
 	}
 
 	static bool InAccountSelect()
 	{
-		return GameObject.Find(STR_ROOT) != null;
+		return TestWorld.SceneName == "AccountSelect";
 	}
 
 	static string PopupText()
@@ -54,7 +43,7 @@ public class AccountSelectTests
 	static void BackToAccountSelect()
 	{
 		PanelManager.GotoFirstScene();
-		Assert.True(RunUntil(InAccountSelect));
+		TestWorld.RunUntil(InAccountSelect);
 		// Start fills the slots on the next frame.
 		EnginePlayer.RunFrame();
 	}
@@ -66,7 +55,7 @@ public class AccountSelectTests
 	{
 		string strFolder = Path.Combine(Path.GetTempPath(), "h3a-server-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(strFolder);
-		GameServer.Start(18080, 18081, TestWorld.DataFolder, Path.Combine(strFolder, "accounts.json"), Path.Combine(strFolder, "ledger.txt"));
+		GameServer.Start(TestWorld.WEB_PORT, TestWorld.REALTIME_PORT, TestWorld.DataFolder, Path.Combine(strFolder, "accounts.json"), TestWorld.LedgerFile);
 	}
 
 	[Fact]
@@ -100,8 +89,7 @@ public class AccountSelectTests
 		Boot();
 		int iSendIndex = WebPacketModule.ms_sendIndex;
 
-		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Alice");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.Register("Alice");
 		// RegNickCheckDev, Auth (new site id), Register.
 		Assert.Equal(iSendIndex + 3, WebPacketModule.ms_sendIndex);
 		Assert.Equal("Alice", RecvGlobalData.g_strNickName);
@@ -115,7 +103,7 @@ public class AccountSelectTests
 		RecvGlobalData.g_strSiteID = string.Empty;
 
 		EnginePlayer.Send(STR_ROOT, "OnClickAccountButton", "@" + STR_GRID + "Button_0");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.RunUntil(InAvatarSelect);
 		Assert.Equal(strSiteID, RecvGlobalData.g_strSiteID);
 	}
 
@@ -140,8 +128,7 @@ public class AccountSelectTests
 	public void RegisteredNicknameSavesSlotAndAuthenticates()
 	{
 		Boot();
-		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Bob");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.Register("Bob");
 		string strSiteID = RecvGlobalData.g_strSiteID;
 
 		// This device forgets the account; the server still knows the nickname (-20).
@@ -151,7 +138,7 @@ public class AccountSelectTests
 		Assert.Equal(string.Empty, SlotLabel(0));
 
 		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Bob");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.RunUntil(InAvatarSelect);
 		Assert.Equal(strSiteID, PlayerPrefs.GetString("TEST_SITE_ID_0"));
 		Assert.Equal("Bob", PlayerPrefs.GetString("TEST_NICKNAME_0"));
 		Assert.Equal(strSiteID, RecvGlobalData.g_strSiteID);
@@ -161,8 +148,7 @@ public class AccountSelectTests
 	public void AuthReplyWithStaleSendIndexIsDropped()
 	{
 		Boot();
-		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Carol");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.Register("Carol");
 		BackToAccountSelect();
 
 		EnginePlayer.Send(STR_ROOT, "OnClickAccountButton", "@" + STR_GRID + "Button_0");
@@ -175,21 +161,20 @@ public class AccountSelectTests
 		Assert.Null(PopupText());
 
 		EnginePlayer.Send(STR_ROOT, "OnClickAccountButton", "@" + STR_GRID + "Button_0");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.RunUntil(InAvatarSelect);
 	}
 
 	[Fact]
 	public void AuthFailureResendsBelowMaxTryThenRetryPopupResends()
 	{
 		Boot();
-		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Dave");
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.Register("Dave");
 		BackToAccountSelect();
 
 		GameServer.Stop();
 		int iSendIndex = WebPacketModule.ms_sendIndex;
 		EnginePlayer.Send(STR_ROOT, "OnClickAccountButton", "@" + STR_GRID + "Button_0");
-		Assert.True(RunUntil(() => PopupText() != null));
+		TestWorld.RunUntil(() => PopupText() != null);
 
 		// Tries 1 and 2 resend from AccountSelect's fail callback; try 3 shows the retry popup.
 		Assert.Equal(iSendIndex + 3, WebPacketModule.ms_sendIndex);
@@ -200,7 +185,7 @@ public class AccountSelectTests
 		// The fresh server doesn't know the site id: auth answers 0 and the account registers again.
 		StartServer();
 		EnginePlayer.Send("UIPopup", "OnButtonOk", null);
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.RunUntil(InAvatarSelect);
 	}
 
 	[Fact]
@@ -211,13 +196,13 @@ public class AccountSelectTests
 		int iSendIndex = WebPacketModule.ms_sendIndex;
 
 		EnginePlayer.Send(STR_ROOT, "OnSubmitNickname", "Erin");
-		Assert.True(RunUntil(() => PopupText() != null));
+		TestWorld.RunUntil(() => PopupText() != null);
 		// The module resent the same packet: one send_index.
 		Assert.Equal(iSendIndex + 1, WebPacketModule.ms_sendIndex);
 
 		StartServer();
 		EnginePlayer.Send("UIPopup", "OnButtonOk", null);
-		Assert.True(RunUntil(InAvatarSelect));
+		TestWorld.RunUntil(InAvatarSelect);
 		Assert.Equal("Erin", RecvGlobalData.g_strNickName);
 	}
 
@@ -243,8 +228,8 @@ public class AccountSelectTests
 		EnginePlayer.RunFrame();
 		Assert.Equal(StringManager.GetString(230001, false), PopupText());
 		EnginePlayer.Send("UIPopup", "OnButtonOk", null);
-		Assert.True(RunUntil(() => GameObject.Find("IntroSplash") != null));
-		Assert.True(RunUntil(InAccountSelect));
+		TestWorld.RunUntil(() => TestWorld.SceneName == "IntroSplash");
+		TestWorld.RunUntil(InAccountSelect);
 		EnginePlayer.RunFrame();
 		Assert.Null(PopupText());
 	}

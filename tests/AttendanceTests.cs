@@ -47,13 +47,6 @@ public class AttendanceTests
 		Assert.True(EnginePlayer.Send("Panel_Attendance/" + STR_GRID + "01", "OnButtonGetReward", null));
 	}
 
-	static void WaitUntil(Func<bool> funcDone)
-	{
-		for (int i = 0; i < 300 && funcDone() == false; i++)
-			EnginePlayer.RunFrame();
-		Assert.True(funcDone());
-	}
-
 	[Fact]
 	public void ClaimShowsReceivedAndTheNextDayOpensWhenTheDateMoves()
 	{
@@ -64,7 +57,7 @@ public class AttendanceTests
 		Assert.Equal(StringManager.GetString(400001) + " x500", GetLabel(STR_GRID + "01/Label_Name") + " " + GetLabel(STR_GRID + "01/Label_Count"));
 
 		Claim();
-		WaitUntil(() => RecvGlobalData.g_bGetAttendanceReward);
+		TestWorld.RunUntil(() => RecvGlobalData.g_bGetAttendanceReward);
 		EnginePlayer.RunFrames(2);
 		Assert.Equal(1L, RecvGlobalData.g_lAttendanceID);
 		Assert.True(RecvGlobalData.g_bNeedRefreshMail);
@@ -75,6 +68,7 @@ public class AttendanceTests
 		EnginePlayer.Wait(4f);
 		Assert.False(RecvGlobalData.g_bGetAttendanceReward);
 		Assert.Equal("RP-----", DrawStates());
+		Assert.Empty(EnginePlayer.g_listException);
 	}
 
 	[Theory]
@@ -123,7 +117,7 @@ public class AttendanceTests
 		EnterLobby("AttendE");
 		OpenPanel();
 		Claim();
-		WaitUntil(() => RecvGlobalData.g_bGetAttendanceReward);
+		TestWorld.RunUntil(() => RecvGlobalData.g_bGetAttendanceReward);
 		Assert.Null(GameObject.Find("UIPopup"));
 
 		EnginePlayer.Wait(1.2f);

@@ -139,6 +139,7 @@ public class AvatarSelectTests
 		Assert.Equal(eSuitClassType.Mage, RecvGlobalData.g_kAvatarData.m_eClassType);
 		Assert.Equal(14, RecvGlobalData.g_kAvatarData.m_lFaceCustomizeID);
 		Assert.Equal(24, RecvGlobalData.g_kAvatarData.m_lHairCustomizeID);
+		Assert.Empty(EnginePlayer.g_listException);
 	}
 
 	[Fact]
@@ -196,6 +197,8 @@ public class AvatarSelectTests
 		Assert.Equal(eSuitClassType.Warrior, Panel_ClassSelect.instance.m_eCurrClassType);
 		Assert.True(Checked("Grid_Class/HeroItem_Warrior"));
 		Assert.False(Checked("Grid_Class/HeroItem_Mage"));
+		// The camera takes the class's ClassSelect_Camera_Value.
+		Assert.Equal(30f, GameObject.Find("Camera").GetComponent<Camera>().fieldOfView);
 		Assert.Equal("Icon_Suit_101", Panel("Grid_Suit/SuitItem_0/Sprite_SuitIcon").GetComponent<UISprite>().spriteName);
 		Assert.True(Active("Grid_Suit/SuitItem_0/Sprite_Lock"));
 		Assert.True(Checked("Grid_Suit/SuitItem_0"));
@@ -206,6 +209,7 @@ public class AvatarSelectTests
 		Send("UIRoot/Panel_ClassSelect", "OnButtonStart");
 		WaitUntil(InLobby);
 		Assert.Equal(eSuitClassType.Mage, RecvGlobalData.g_kAvatarData.m_eClassType);
+		Assert.Empty(EnginePlayer.g_listException);
 	}
 
 	[Fact]

@@ -19,13 +19,6 @@ public class MailTests
 		TestWorld.EnterLobby(eSuitClassType.Warrior);
 	}
 
-	static void WaitUntil(Func<bool> funcDone)
-	{
-		for (int i = 0; i < 300 && funcDone() == false; i++)
-			EnginePlayer.RunFrame();
-		Assert.True(funcDone());
-	}
-
 	static RecvMailData Mail(long lIdx, eMailCategory eCategory, eMailItemType eType, long lTableID, int iCount, DateTime dateEnd)
 	{
 		RecvMailData kMail = new RecvMailData();
@@ -72,20 +65,20 @@ public class MailTests
 		EnginePlayer.Open("Panel_Attendance");
 		EnginePlayer.RunFrames(3);
 		Assert.True(EnginePlayer.Send("Panel_Attendance/Group_Contents/Grid/Attendance_Item_01", "OnButtonGetReward", null));
-		WaitUntil(() => RecvGlobalData.g_bGetAttendanceReward);
+		TestWorld.RunUntil(() => RecvGlobalData.g_bGetAttendanceReward);
 		Assert.True(EnginePlayer.Send("Panel_Attendance", "OnButtonClose", null));
 		EnginePlayer.RunFrames(2);
 		int iGold = RecvGlobalData.g_kUserData.m_iGold;
 
 		EnginePlayer.Open("Panel_Mail");
-		WaitUntil(() => Node(STR_ROW + "00") != null);
+		TestWorld.RunUntil(() => Node(STR_ROW + "00") != null);
 		Assert.Equal(eMailCategory.Money, Panel_Mail.instance.m_eCurrCategory);
 		Assert.True(Node("LeftMenu/Money/Icon_New").gameObject.activeSelf);
 		Assert.Equal("x500", Label(STR_ROW + "00/Label_Count"));
 		Assert.Equal("1", Label("BG/Label_ListCount"));
 
 		Assert.True(EnginePlayer.Send("Panel_Mail", "OnButtonGetAllItemInCategory", null));
-		WaitUntil(() => Node("List/EmptyObject").gameObject.activeSelf);
+		TestWorld.RunUntil(() => Node("List/EmptyObject").gameObject.activeSelf);
 		Transform transResult = Node("Panel_MailResult(Clone)");
 		Assert.Equal(StringManager.GetString(259521), transResult.Find("Grid/Item_00/Label_Name").GetComponent<UILabel>().text);
 		Assert.Equal("x500", transResult.Find("Grid/Item_00/Label_Count").GetComponent<UILabel>().text);
@@ -99,6 +92,7 @@ public class MailTests
 		Assert.True(EnginePlayer.Send("Panel_Mail/Panel_MailResult(Clone)", "OnButtonClose", null));
 		EnginePlayer.RunFrames(2);
 		Assert.Null(Node("Panel_MailResult(Clone)"));
+		Assert.Empty(EnginePlayer.g_listException);
 	}
 
 	[Fact]

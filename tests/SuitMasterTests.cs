@@ -61,7 +61,7 @@ public class SuitMasterTests
 		typeof(SuitMaster_Produce).GetField("g_dicAllSuitTableID", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
-	// Client-side wallet and pieces, for the checks that end before any packet.
+	// Client-side wallet and pieces, for the checks that end before any packet; selecting refills the contents.
 	static void SetHoldings(int iGold, int iJewel, int iPieceCount)
 	{
 		RecvGlobalData.g_kUserData.m_iGold = iGold;
@@ -173,18 +173,21 @@ public class SuitMasterTests
 
 		// Gold short, jewels enough: offers the jewel price (ceil(1500 * 1 / 100)).
 		SetHoldings(0, 100, 3);
+		Select(1002);
 		Send(PRODUCE, "OnButtonProduce");
 		Assert.Equal(string.Format(StringManager.GetString(230091), 15), PopupText());
 		Send("UIPopup", "OnButtonCancel");
 
 		// Gold and jewels short.
 		SetHoldings(0, 14, 3);
+		Select(1002);
 		Send(PRODUCE, "OnButtonProduce");
 		Assert.Equal(StringManager.GetString(230022), PopupText());
 		Send("UIPopup", "OnButtonOk");
 
 		// Gold enough, jewel cost not.
 		SetHoldings(2000, 9, 3);
+		Select(1002);
 		Send(PRODUCE, "OnButtonProduce");
 		Assert.Equal(StringManager.GetString(230023), PopupText());
 		Send("UIPopup", "OnButtonOk");

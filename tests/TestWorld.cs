@@ -79,6 +79,8 @@ public static class TestWorld
 		for (int i = 0; i < MAX_FRAMES && !funcDone(); i++)
 			EnginePlayer.RunFrame();
 		Assert.True(funcDone(), "condition not reached; scene " + SceneName);
+		// One more frame, so the scripts of a new scene have had their Start.
+		EnginePlayer.RunFrame();
 	}
 
 	/// <summary>

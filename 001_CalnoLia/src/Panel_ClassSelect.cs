@@ -12,7 +12,7 @@ public class Panel_ClassSelect : MonoBehaviour
 	// Delay between the suit icons' flip-in tweens.
 	const float SUIT_ITEM_TWEEN_DELAY = 0.05f;
 
-	//CAMERA public Camera m_camera;
+	public Camera m_camera;
 	public Panel_AvatarCustomize m_kAvatarCustomize;
 
 	[System.NonSerialized]
@@ -60,8 +60,6 @@ public class Panel_ClassSelect : MonoBehaviour
 	/// </summary>
 	public void OpenClassSelect()
 	{
-		this.gameObject.SetActive(true);
-
 		eSuitClassType eFirstClass = eSuitClassType.None;
 		for (int i = 0; i < m_listHeroItem.Count; i++)
 		{
@@ -91,7 +89,7 @@ public class Panel_ClassSelect : MonoBehaviour
 			m_listHeroItem[i].SetUIToggle();
 			ClassSelect_Camera_Value kCameraValue = m_listHeroItem[i].GetComponent<ClassSelect_Camera_Value>();
 			if (kCameraValue != null)
-				{ } //CAMERA m_camera.fieldOfView = kCameraValue.Camera_FOV;
+				m_camera.fieldOfView = kCameraValue.Camera_FOV;
 		}
 
 		List<long> listSuitTableID = GetClassSuitTableIDList(_eClassType);

@@ -18,6 +18,8 @@ public class Panel_SuitMaster : MonoBehaviour
 	{
 		if(instance != null)
 		{
+			// Inactive first, so the copy's produce menu never wakes and takes SuitMaster_Produce.instance.
+			this.gameObject.SetActive(false);
 			Destroy(this.gameObject);
 			return;
 		}

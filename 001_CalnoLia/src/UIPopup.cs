@@ -93,6 +93,8 @@ public class UIPopup : MonoBehaviour
 		SoundManager.kInst.PlayUISound(eUISound.UISOUND_CLICK01);
 		if (ms_kOpenPopup == this)
 			ms_kOpenPopup = null;
+		// Hidden at once, so a popup the callback opens is the only one found.
+		gameObject.SetActive(false);
 		Destroy(gameObject);
 
 		if (func != null)

@@ -105,6 +105,17 @@ public static class GameServer
 	}
 
 	/// <summary>
+	/// Test check: the order TIDs the account cancelled, in order.
+	/// </summary>
+	public static List<string> GetCancelledOrders(string strSiteID)
+	{
+		lock (ms_kLock)
+		{
+			return ms_kRules.GetCancelledOrders(strSiteID);
+		}
+	}
+
+	/// <summary>
 	/// Answers one packet (what the web listener does for each request).
 	/// </summary>
 	public static string HandlePacket(string strType, string strBody)

@@ -183,6 +183,14 @@ public class GameServerRules
 		kAccount.m_iJewel = iJewel;
 		m_kAccounts.Save();
 	}
+
+	public List<string> GetCancelledOrders(string strSiteID)
+	{
+		ServerAccount kAccount = m_kAccounts.FindBySiteID(strSiteID);
+		if (kAccount == null)
+			throw new ArgumentException("no such account");
+		return new List<string>(kAccount.m_listCancelledOrder);
+	}
 	#endregion
 
 	#region Json

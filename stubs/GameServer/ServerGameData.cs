@@ -62,8 +62,11 @@ public class ServerGameData
 	/// </summary>
 	public int ExchangeGoldToJewel(int iGold)
 	{
-		int iA = GetGlobalValue(GLOBAL_JEWEL_REPLACE_CONSTANT_A, 1);
-		int iB = GetGlobalValue(GLOBAL_JEWEL_REPLACE_CONSTANT_B, 1);
-		return (int)Math.Ceiling((double)iGold * iA / iB);
+		int iA = GetGlobalValue(GLOBAL_JEWEL_REPLACE_CONSTANT_A, 0);
+		int iB = GetGlobalValue(GLOBAL_JEWEL_REPLACE_CONSTANT_B, 0);
+		if (iB == 0)
+			return 0;
+		long lValue = (long)iGold * iA;
+		return (int)((lValue + iB - 1) / iB);
 	}
 }

@@ -50,7 +50,13 @@ public static class Player
 		{
 			return Usage();
 		}
-		LoadAssembly(Path.GetFullPath(strAssembly));
+		strAssembly = Path.GetFullPath(strAssembly);
+		if (File.Exists(strAssembly) == false)
+		{
+			Console.Error.WriteLine("no game assembly at " + strAssembly);
+			return 1;
+		}
+		LoadAssembly(strAssembly);
 		EnginePlayer.Boot(strAssetFolder, strPersistent, ePlatform);
 		EnginePlayer.LoadScene(strScene);
 		EnginePlayer.RunFrames(kFramesAfterCommand);

@@ -49,22 +49,6 @@ namespace UnityEngine
 			return Answer<T>();
 		}
 
-		public void CallStatic(string methodName, params object[] args)
-		{
-			Record(methodName, args);
-		}
-
-		public T CallStatic<T>(string methodName, params object[] args)
-		{
-			Record(methodName, args);
-			return Answer<T>();
-		}
-
-		public T Get<T>(string fieldName)
-		{
-			return Answer<T>();
-		}
-
 		public T GetStatic<T>(string fieldName)
 		{
 			return Answer<T>();

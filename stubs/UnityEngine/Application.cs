@@ -34,19 +34,5 @@ namespace UnityEngine
 		{
 			get { return g_ePlatform; }
 		}
-
-		public static bool isEditor
-		{
-			get
-			{
-				return g_ePlatform == RuntimePlatform.LinuxEditor || g_ePlatform == RuntimePlatform.WindowsEditor
-					|| g_ePlatform == RuntimePlatform.OSXEditor;
-			}
-		}
-
-		public static bool isPlaying
-		{
-			get { return true; }
-		}
 	}
 }

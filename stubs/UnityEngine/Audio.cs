@@ -3,35 +3,14 @@ namespace UnityEngine
 {
 	public sealed class AudioClip : Object
 	{
-		public float length
-		{
-			get { return 0f; }
-		}
 	}
 
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		// The last clip played, so a caller can see what sounded.
 		public AudioClip m_kLastPlayed;
-
-		public bool isPlaying
-		{
-			get { return false; }
-		}
-
-		public void Play()
-		{
-			m_kLastPlayed = clip;
-		}
-
-		public void Stop()
-		{
-		}
 
 		public void PlayOneShot(AudioClip clip)
 		{

@@ -21,12 +21,6 @@ namespace UnityEngine
 			get { return m_kGameObject == null ? null : m_kGameObject.transform; }
 		}
 
-		public string tag
-		{
-			get { return m_kGameObject.tag; }
-			set { m_kGameObject.tag = value; }
-		}
-
 		internal override string GetName()
 		{
 			return m_kGameObject == null ? string.Empty : m_kGameObject.name;
@@ -75,11 +69,6 @@ namespace UnityEngine
 			return m_kGameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			return m_kGameObject.GetComponentInParent<T>();
-		}
-
 		public void SendMessage(string methodName)
 		{
 			m_kGameObject.SendMessage(methodName);
@@ -99,16 +88,6 @@ namespace UnityEngine
 		{
 			m_kGameObject.SendMessage(methodName, options);
 		}
-
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			m_kGameObject.BroadcastMessage(methodName, parameter, options);
-		}
-
-		public bool CompareTag(string strTag)
-		{
-			return m_kGameObject.CompareTag(strTag);
-		}
 	}
 
 	public class Behaviour : Component
@@ -127,11 +106,6 @@ namespace UnityEngine
 				m_bEnabled = value;
 				Engine.OnEnabledChanged(this);
 			}
-		}
-
-		public bool isActiveAndEnabled
-		{
-			get { return m_bEnabled && m_kGameObject != null && m_kGameObject.activeInHierarchy; }
 		}
 	}
 
@@ -180,11 +154,6 @@ namespace UnityEngine
 		public void StopAllCoroutines()
 		{
 			Engine.StopCoroutines(this, kCoroutine => true);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 }

@@ -54,11 +54,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static List<Transform> RootTransforms()
-		{
-			return g_listRoot.ConvertAll(obj => obj.transform);
-		}
-
 		internal static Transform TransformOf(Object obj)
 		{
 			GameObject kGameObject = obj as GameObject;
@@ -671,7 +666,6 @@ namespace UnityEngine
 			GameObject objCopy = new GameObject(objSource.name, false);
 			objCopy.m_bActiveSelf = objSource.m_bActiveSelf;
 			objCopy.layer = objSource.layer;
-			objCopy.tag = objSource.tag;
 			Transform transSource = objSource.transform;
 			Transform transCopy = objCopy.transform;
 			transCopy.localPosition = transSource.localPosition;

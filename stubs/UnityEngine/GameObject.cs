@@ -19,7 +19,6 @@ namespace UnityEngine
 		Transform m_kTransform;
 
 		public int layer;
-		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
@@ -182,19 +181,6 @@ namespace UnityEngine
 			}
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			for (Transform trans = m_kTransform; trans != null; trans = trans.parent)
-			{
-				T kFound = trans.gameObject.GetComponent<T>();
-				if (kFound != null)
-				{
-					return kFound;
-				}
-			}
-			return default(T);
-		}
-
 		public void SendMessage(string methodName)
 		{
 			Engine.SendMessage(this, methodName, null, SendMessageOptions.RequireReceiver);
@@ -213,19 +199,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			Engine.SendMessage(this, methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Transform trans in GetComponentsInChildren<Transform>())
-			{
-				Engine.SendMessage(trans.gameObject, methodName, parameter, SendMessageOptions.DontRequireReceiver);
-			}
-		}
-
-		public bool CompareTag(string strTag)
-		{
-			return tag == strTag;
 		}
 
 		// Finds an active object by name or by path ("A/B/C"; a leading "/" means A is a root).

@@ -88,18 +88,6 @@ namespace UnityEngine
 			return Engine.Instantiate(original, parent);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object objCopy = Engine.Instantiate(original, null);
-			Transform trans = Engine.TransformOf(objCopy);
-			if (trans != null)
-			{
-				trans.position = position;
-				trans.rotation = rotation;
-			}
-			return objCopy;
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Engine.Instantiate(original, null);
@@ -132,28 +120,6 @@ namespace UnityEngine
 			{
 				trans.root.gameObject.m_bDontDestroyOnLoad = true;
 			}
-		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (GameObject obj in Engine.AllSceneObjects())
-			{
-				if (obj.activeInHierarchy == false)
-				{
-					continue;
-				}
-				Component kComponent = obj.GetComponent(type);
-				if (kComponent != null)
-				{
-					return kComponent;
-				}
-			}
-			return null;
 		}
 	}
 }

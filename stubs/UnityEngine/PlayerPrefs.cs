@@ -103,12 +103,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
-		}
-
 		public static void SetString(string key, string value)
 		{
 			Set(key, value ?? string.Empty);
@@ -123,40 +117,6 @@ namespace UnityEngine
 		{
 			string strValue;
 			return Values.TryGetValue(key, out strValue) ? strValue : defaultValue;
-		}
-
-		public static void SetInt(string key, int value)
-		{
-			Set(key, value.ToString(CultureInfo.InvariantCulture));
-		}
-
-		public static int GetInt(string key)
-		{
-			return GetInt(key, 0);
-		}
-
-		public static int GetInt(string key, int defaultValue)
-		{
-			int iValue;
-			string strValue;
-			return Values.TryGetValue(key, out strValue) && int.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out iValue) ? iValue : defaultValue;
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			Set(key, value.ToString("R", CultureInfo.InvariantCulture));
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float fValue;
-			string strValue;
-			return Values.TryGetValue(key, out strValue) && float.TryParse(strValue, NumberStyles.Float, CultureInfo.InvariantCulture, out fValue) ? fValue : defaultValue;
 		}
 	}
 }

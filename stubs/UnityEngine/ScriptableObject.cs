@@ -21,7 +21,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Unity's JSON reader and writer, handed on to Newtonsoft.Json.
+	// Unity's JSON reader, handed on to Newtonsoft.Json.
 	public static class JsonUtility
 	{
 		public static T FromJson<T>(string json)
@@ -33,46 +33,10 @@ namespace UnityEngine
 		{
 			return JsonConvert.DeserializeObject(json, type);
 		}
-
-		public static string ToJson(object obj)
-		{
-			return JsonConvert.SerializeObject(obj);
-		}
-
-		public static string ToJson(object obj, bool prettyPrint)
-		{
-			return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None);
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
 	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public RequireComponent(Type requiredComponent)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class AddComponentMenu : Attribute
-	{
-		public AddComponentMenu(string menuName)
-		{
-		}
 	}
 }

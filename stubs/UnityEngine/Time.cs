@@ -21,16 +21,6 @@ namespace UnityEngine
 			get { return kFrameSeconds * timeScale; }
 		}
 
-		public static float unscaledDeltaTime
-		{
-			get { return kFrameSeconds; }
-		}
-
-		public static float unscaledTime
-		{
-			get { return (float)g_dUnscaledTime; }
-		}
-
 		public static float realtimeSinceStartup
 		{
 			get { return (float)g_dUnscaledTime; }

@@ -133,18 +133,6 @@ namespace UnityEngine
 			get { return m_kParent == null ? localScale : Vector3.Scale(m_kParent.lossyScale, localScale); }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		// Relative path of child names ("A/B"); null when a step is missing.
 		public Transform Find(string n)
 		{
@@ -167,55 +155,6 @@ namespace UnityEngine
 				trans = kFound;
 			}
 			return trans;
-		}
-
-		public Transform FindChild(string n)
-		{
-			return Find(n);
-		}
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform trans = this; trans != null; trans = trans.m_kParent)
-			{
-				if (trans == parent)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		List<Transform> Siblings
-		{
-			get { return m_kParent != null ? m_kParent.m_listChild : Engine.RootTransforms(); }
-		}
-
-		public int GetSiblingIndex()
-		{
-			return Siblings.IndexOf(this);
-		}
-
-		public void SetSiblingIndex(int index)
-		{
-			if (m_kParent == null)
-			{
-				Engine.g_listRoot.Remove(gameObject);
-				Engine.g_listRoot.Insert(Mathf.Clamp(index, 0, Engine.g_listRoot.Count), gameObject);
-				return;
-			}
-			m_kParent.m_listChild.Remove(this);
-			m_kParent.m_listChild.Insert(Mathf.Clamp(index, 0, m_kParent.m_listChild.Count), this);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
 		}
 	}
 }

@@ -102,11 +102,6 @@ namespace UnityEngine
 			get { return true; }
 		}
 
-		public float progress
-		{
-			get { return 1f; }
-		}
-
 		public string error
 		{
 			get { return m_strError; }

@@ -51,8 +51,10 @@ namespace CalnoLia
 		{
 			if (m_stream != null)
 			{
-				m_stream.Close();
+				// Cleared first, so the pending read sees its stream is no longer the connection.
+				NetworkStream kStream = m_stream;
 				m_stream = null;
+				kStream.Close();
 			}
 			if (ms_kTcpClient != null)
 			{
@@ -99,11 +101,12 @@ namespace CalnoLia
 			}
 			catch (Exception e)
 			{
-				// Closed by Close() or by the server.
-				Debug.Log("[Client] receive ended : " + e.Message);
+				if (kStream == m_stream)
+					Debug.Log("[Client] receive ended : " + e.Message);
 				return;
 			}
-			if (iRead <= 0)
+			// Nothing more comes, or this stream was closed and maybe replaced by a new connection.
+			if (iRead <= 0 || kStream != m_stream)
 				return;
 
 			lock (ms_kLock)
@@ -118,7 +121,8 @@ namespace CalnoLia
 			}
 			catch (Exception e)
 			{
-				Debug.Log("[Client] receive ended : " + e.Message);
+				if (kStream == m_stream)
+					Debug.Log("[Client] receive ended : " + e.Message);
 			}
 		}
 
@@ -167,13 +171,11 @@ namespace CalnoLia
 		}
 
 		/// <summary>
-		/// The buffer without its unused tail (the zero bytes after the last one written).
+		/// A packet buffer without its unused tail: the header and the data length it states.
 		/// </summary>
 		public static byte[] TrimByte(byte[] buffer)
 		{
-			int iLength = buffer.Length;
-			while (iLength > 0 && buffer[iLength - 1] == 0)
-				--iLength;
+			int iLength = Math.Min(buffer.Length, Packet.PACKETHEADERSIZE + (buffer[0] | (buffer[1] << 8)));
 
 			byte[] trimmed = new byte[iLength];
 			Buffer.BlockCopy(buffer, 0, trimmed, 0, iLength);
