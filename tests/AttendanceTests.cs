@@ -54,7 +54,7 @@ public class AttendanceTests
 		OpenPanel();
 		Assert.Equal("P------", DrawStates());
 		Assert.Equal(1L, Panel_Attendance.g_lGetLastRewardID);
-		Assert.Equal(StringManager.GetString(400001) + " x500", GetLabel(STR_GRID + "01/Label_Name") + " " + GetLabel(STR_GRID + "01/Label_Count"));
+		Assert.Equal(StringManager.GetString(400001) + " x3", GetLabel(STR_GRID + "01/Label_Name") + " " + GetLabel(STR_GRID + "01/Label_Count"));
 
 		Claim();
 		TestWorld.RunUntil(() => RecvGlobalData.g_bGetAttendanceReward);

@@ -97,9 +97,9 @@ public class GameServerTests : IDisposable
 		EditAccount(delegate(JObject json) { json["m_lAttendanceID"] = 7; json["m_strAttendanceTime"] = Time(DateTime.Now.AddDays(-1)); });
 		Assert.Equal(1, (long)Send("Packet_AttendReward", strSiteID)["attendance"]["id"]);
 
-		// Day 1 gold 500, day 4 energy 10, day 1 again.
+		// Day 1 item 5001 x3, day 4 energy 10, day 1 again.
 		JArray arrMail = (JArray)Send("Packet_PostSel", strSiteID)["mails"];
-		Assert.Equal(new[] { "4:500", "6:10", "4:500" }, Array.ConvertAll(arrMail.ToObject<JObject[]>(), k => k["type"] + ":" + k["count"]));
+		Assert.Equal(new[] { "2:3", "6:10", "2:3" }, Array.ConvertAll(arrMail.ToObject<JObject[]>(), k => k["type"] + ":" + k["count"]));
 	}
 
 	[Fact]

@@ -68,26 +68,22 @@ public class MailTests
 		TestWorld.RunUntil(() => RecvGlobalData.g_bGetAttendanceReward);
 		Assert.True(EnginePlayer.Send("Panel_Attendance", "OnButtonClose", null));
 		EnginePlayer.RunFrames(2);
-		int iGold = RecvGlobalData.g_kUserData.m_iGold;
 
 		EnginePlayer.Open("Panel_Mail");
 		TestWorld.RunUntil(() => Node(STR_ROW + "00") != null);
-		Assert.Equal(eMailCategory.Money, Panel_Mail.instance.m_eCurrCategory);
-		Assert.True(Node("LeftMenu/Money/Icon_New").gameObject.activeSelf);
-		Assert.Equal("x500", Label(STR_ROW + "00/Label_Count"));
+		Assert.Equal(eMailCategory.Item, Panel_Mail.instance.m_eCurrCategory);
+		Assert.True(Node("LeftMenu/Item/Icon_New").gameObject.activeSelf);
+		Assert.Equal("x3", Label(STR_ROW + "00/Label_Count"));
 		Assert.Equal("1", Label("BG/Label_ListCount"));
 
 		Assert.True(EnginePlayer.Send("Panel_Mail", "OnButtonGetAllItemInCategory", null));
 		TestWorld.RunUntil(() => Node("List/EmptyObject").gameObject.activeSelf);
 		Transform transResult = Node("Panel_MailResult(Clone)");
-		Assert.Equal(StringManager.GetString(259521), transResult.Find("Grid/Item_00/Label_Name").GetComponent<UILabel>().text);
-		Assert.Equal("x500", transResult.Find("Grid/Item_00/Label_Count").GetComponent<UILabel>().text);
+		Assert.Equal(StringManager.GetString(305001), transResult.Find("Grid/Item_00/Label_Name").GetComponent<UILabel>().text);
+		Assert.Equal("x3", transResult.Find("Grid/Item_00/Label_Count").GetComponent<UILabel>().text);
 		Assert.Null(Node(STR_ROW + "00"));
-		Assert.False(Node("LeftMenu/Money/Icon_New").gameObject.activeSelf);
-
-		Assert.Equal(iGold + 500, RecvGlobalData.g_kUserData.m_iGold);
-		EnginePlayer.RunFrame();
-		Assert.Equal((iGold + 500).ToString("N0"), MoneyInfo.instance.transform.Find("Gold/Label").GetComponent<UILabel>().text);
+		Assert.False(Node("LeftMenu/Item/Icon_New").gameObject.activeSelf);
+		Assert.Equal(3, RecvGlobalData.GetItemCount(5001));
 
 		Assert.True(EnginePlayer.Send("Panel_Mail/Panel_MailResult(Clone)", "OnButtonClose", null));
 		EnginePlayer.RunFrames(2);

@@ -116,6 +116,7 @@ public class TimeHelperTests : IDisposable
 		kSkill.lastSkillLevel = 4;
 		kSkill.lastProjectileFireCount = 3;
 		kSkill.m_iSkillResultNum = 2;
+		kSkill.lastSkillData = new ACTIVE_SKILLS_REAL(new ACTIVE_SKILLS());
 
 		kSkill.Init();
 		SkillInstance kNew = new SkillInstance();
@@ -126,5 +127,6 @@ public class TimeHelperTests : IDisposable
 		Assert.Equal(1, kSkill.lastSkillLevel);
 		Assert.Equal(kNew.lastProjectileFireCount, kSkill.lastProjectileFireCount);
 		Assert.Equal(kNew.m_iSkillResultNum, kSkill.m_iSkillResultNum);
+		Assert.Null(kSkill.lastSkillData);
 	}
 }

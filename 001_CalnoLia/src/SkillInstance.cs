@@ -39,6 +39,7 @@ public class SkillInstance
         lastSkillResultSuccessCount = 0;
         lastSkillResultPos = IntegerFloat.IVector3.Zero;
         lastSkillResultDir = IntegerFloat.IVector3.Zero;
+        lastSkillData = null;
         lastSkillTensionLevel = 0;
         // Level resets to 1, not 0, as in the field initializer.
         lastSkillLevel = 1;
