@@ -85,11 +85,6 @@ public static class GameDataUtil
 		return GetData(GameDataType.GAMEDATA_TYPE_CRAFT_INFO, lID, out kData);
 	}
 
-	public static bool Get_START_REWARD(long lID, out START_REWARD kData)
-	{
-		return GetData(GameDataType.GAMEDATA_TYPE_START_REWARD, lID, out kData);
-	}
-
 	public static bool Get_GLOBAL_CONSTANT(long lID, out GLOBAL_CONSTANT kData)
 	{
 		return GetData(GameDataType.GAMEDATA_TYPE_GLOBAL_CONSTANT, lID, out kData);

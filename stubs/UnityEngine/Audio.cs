@@ -8,16 +8,10 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		// The last clip played, so a caller can see what sounded.
 		public AudioClip m_kLastPlayed;
 
 		public void PlayOneShot(AudioClip clip)
-		{
-			m_kLastPlayed = clip;
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
 			m_kLastPlayed = clip;
 		}

@@ -27,11 +27,6 @@ namespace UnityEngine
 			m_strName = strName;
 		}
 
-		public int GetInstanceID()
-		{
-			return m_iInstanceID;
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().FullName + ")";

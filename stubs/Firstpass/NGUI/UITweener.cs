@@ -25,17 +25,6 @@ public abstract class UITweener : MonoBehaviour
 	float m_fFactor = 0f;
 	float m_fDirection = 1f;
 
-	public float tweenFactor
-	{
-		get { return m_fFactor; }
-		set { m_fFactor = Clamp01(value); }
-	}
-
-	public bool isForward
-	{
-		get { return m_fDirection > 0f; }
-	}
-
 	static float Clamp01(float fValue)
 	{
 		return (fValue < 0f) ? 0f : ((fValue > 1f) ? 1f : fValue);
@@ -107,11 +96,6 @@ public abstract class UITweener : MonoBehaviour
 	public void PlayForward()
 	{
 		Play(true);
-	}
-
-	public void PlayReverse()
-	{
-		Play(false);
 	}
 
 	// Back to the start of the current direction; the next play waits `delay` again.

@@ -11,10 +11,4 @@ public class UIWidget : MonoBehaviour
 		get { return m_color; }
 		set { m_color = value; }
 	}
-
-	public float alpha
-	{
-		get { return m_color.a; }
-		set { m_color.a = value; }
-	}
 }

@@ -9,11 +9,6 @@ namespace UnityEngine.SceneManagement
 		{
 			get { return m_strName; }
 		}
-
-		public bool IsValid()
-		{
-			return m_strName != null;
-		}
 	}
 
 	public static class SceneManager
