@@ -18,6 +18,7 @@ iPort=$(sed -n 's/^server_url=.*:\([0-9]*\).*/\1/p' 001_CalnoLia/client.settings
 for i in $(seq 1 100)
 do
 	(exec 3<>"/dev/tcp/127.0.0.1/$iPort") 2>/dev/null && break
+	kill -0 $iServerPid 2>/dev/null || { cat build/server.log >&2; exit 1; }
 	sleep 0.1
 done
 

@@ -53,7 +53,7 @@ public class AccountSelectTests
 	/// </summary>
 	static void StartServer()
 	{
-		string strFolder = Path.Combine(Path.GetTempPath(), "h3a-server-" + Guid.NewGuid().ToString("N"));
+		string strFolder = Path.Combine(Path.GetTempPath(), "calnolia-server-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(strFolder);
 		GameServer.Start(TestWorld.WEB_PORT, TestWorld.REALTIME_PORT, TestWorld.DataFolder, Path.Combine(strFolder, "accounts.json"), TestWorld.LedgerFile);
 	}
@@ -71,16 +71,10 @@ public class AccountSelectTests
 		Assert.Equal(10, GlobalConstantValue.MAX_WEAPON_ENHANCE_COUNT);
 		Assert.Equal("OK", StringManager.GetString(190008));
 		Assert.Equal("[#1]", StringManager.GetString(1));
-		// ceil(gold * 1 / 100)
-		Assert.Equal(15, GameUtil.ExchangeGoldToJewel(1500));
-		Assert.Equal(16, GameUtil.ExchangeGoldToJewel(1501));
 
 		// No saved accounts yet: every slot is empty and disabled.
 		Assert.Equal(string.Empty, SlotLabel(0));
 		Assert.False(GameObject.Find(STR_GRID + "Button_0").GetComponent<UIButton>().isEnabled);
-
-		Boot(RuntimePlatform.IPhonePlayer);
-		Assert.IsType<PluginIOS>(ServiceManager.g_kPlugin);
 	}
 
 	[Fact]

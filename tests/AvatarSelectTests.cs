@@ -14,13 +14,6 @@ public class AvatarSelectTests
 	const string STR_CUSTOMIZE = STR_PANEL + "Panel_AvatarCustomize/";
 	const string STR_MODEL = "AvatarCreateEvent/pos_Model/";
 
-	static void WaitUntil(Func<bool> funcDone)
-	{
-		for (int i = 0; i < 300 && funcDone() == false; i++)
-			EnginePlayer.RunFrame();
-		Assert.True(funcDone(), EnginePlayer.Show());
-	}
-
 	static bool InLobby()
 	{
 		return AvatarSelect.instance == null && GameObject.Find("Lobby") != null;
@@ -105,7 +98,7 @@ public class AvatarSelectTests
 		Assert.Equal("01", OptionChecks("Grid_Hair"));
 
 		Send(STR_PANEL + "Panel_AvatarCustomize", "OnButtonCreate");
-		WaitUntil(() => GameObject.Find("AvatarCreateEvent") != null);
+		TestWorld.RunUntil(() => GameObject.Find("AvatarCreateEvent") != null);
 		Assert.Null(GameObject.Find("UIRoot/Panel_ClassSelect"));
 
 		Actor kNude = ModelActor("NudeModelPos");
@@ -135,7 +128,7 @@ public class AvatarSelectTests
 		Assert.True(HasPart(kSuit, "Hair_24"));
 		Assert.Equal(GlobalConstantValue.MAX_SUIT_GRADE, kSuit.m_kSuitData.m_iGrade);
 
-		WaitUntil(InLobby);
+		TestWorld.RunUntil(InLobby);
 		Assert.Equal(eSuitClassType.Mage, RecvGlobalData.g_kAvatarData.m_eClassType);
 		Assert.Equal(14, RecvGlobalData.g_kAvatarData.m_lFaceCustomizeID);
 		Assert.Equal(24, RecvGlobalData.g_kAvatarData.m_lHairCustomizeID);
@@ -147,14 +140,14 @@ public class AvatarSelectTests
 	{
 		RegisterToClassSelect("H4Login");
 		CreateMage();
-		WaitUntil(InLobby);
+		TestWorld.RunUntil(InLobby);
 
 		PanelManager.GotoFirstScene();
-		WaitUntil(() => GameObject.Find("AccountSelect") != null);
+		TestWorld.RunUntil(() => GameObject.Find("AccountSelect") != null);
 		EnginePlayer.RunFrames(2);
 		string strButton = "AccountSelect/UIContainer/Panel_AccountSelect/LogIn/Grid/Button_0";
 		Assert.True(EnginePlayer.Send("AccountSelect", "OnClickAccountButton", "@" + strButton));
-		WaitUntil(() => AvatarSelect.instance != null);
+		TestWorld.RunUntil(() => AvatarSelect.instance != null);
 		EnginePlayer.RunFrames(2);
 
 		// The Mage hero item shows the equipped suit 3001; the Warrior has none.
@@ -207,7 +200,7 @@ public class AvatarSelectTests
 
 		Send(STR_HERO + "Mage", "OnButtonClass");
 		Send("UIRoot/Panel_ClassSelect", "OnButtonStart");
-		WaitUntil(InLobby);
+		TestWorld.RunUntil(InLobby);
 		Assert.Equal(eSuitClassType.Mage, RecvGlobalData.g_kAvatarData.m_eClassType);
 		Assert.Empty(EnginePlayer.g_listException);
 	}

@@ -139,5 +139,6 @@ public class PluginTests
 		Pay(kPlugin, "jewel_100", "TID-BG");
 
 		TestWorld.RunUntil(() => PopupText() == "Purchase complete.");
+		AssertTIDCleared(kPlugin);
 	}
 }

@@ -2,12 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// A unit model in the scene: its setup, animation state, face and hair, and equipment. Face, hair,
-/// helmet and weapon are models put under the actor's node (blank placeholders while the art is
+/// suit, helmet and weapon are models put under the actor's node (blank placeholders while the art is
 /// missing).
 /// </summary>
 public class Actor : MonoBehaviour
 {
 	const string STR_CUSTOMIZE_PATH = "Prefab/Unit/Customize/";
+	const string STR_SUIT_PATH = "Prefab/Unit/Suit/";
 	const string STR_HELMET_PATH = "Prefab/Unit/Helmet/";
 	const string STR_WEAPON_PATH = "Prefab/Unit/Weapon/";
 
@@ -30,6 +31,7 @@ public class Actor : MonoBehaviour
 	long m_lFaceModelID;
 	GameObject m_objHairModel;
 	long m_lHairModelID;
+	GameObject m_objSuitModel;
 	GameObject m_objHelmetModel;
 	GameObject m_objWeaponModel;
 
@@ -100,20 +102,22 @@ public class Actor : MonoBehaviour
 		m_lHairModelID = m_lHairCustomizeID;
 	}
 
-	// _bShowEffect: this build has no equip effects. The suit's own look is the actor's model
-	// (GameUtil.GetHeroPrefab); a suit that hides the hair adds its helmet.
+	// _bShowEffect: this build has no equip effects. A suit that hides the hair adds its helmet.
 	public void EquipSuit(RecvSuitData _kSuitData, bool _bShowEffect)
 	{
 		m_kSuitData = _kSuitData;
 
+		string strSuitPath = null;
 		string strHelmetPath = null;
 		ITEMS dataItem;
 		SUITS kSuitData;
-		if (GameDataUtil.Get_ITEMS(_kSuitData.m_lItemTableID, out dataItem)
-			&& GameDataUtil.Get_SUITS(dataItem.SuitID, out kSuitData) && kSuitData.ShowHair == 0)
+		if (GameDataUtil.Get_ITEMS(_kSuitData.m_lItemTableID, out dataItem))
 		{
-			strHelmetPath = STR_HELMET_PATH + dataItem.Resource;
+			strSuitPath = STR_SUIT_PATH + dataItem.Resource;
+			if (GameDataUtil.Get_SUITS(dataItem.SuitID, out kSuitData) && kSuitData.ShowHair == 0)
+				strHelmetPath = STR_HELMET_PATH + dataItem.Resource;
 		}
+		m_objSuitModel = PutModel(m_objSuitModel, strSuitPath);
 		m_objHelmetModel = PutModel(m_objHelmetModel, strHelmetPath);
 	}
 

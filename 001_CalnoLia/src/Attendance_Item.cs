@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientCommonLogic;
 
 /// <summary>
 /// One day of the attendance calendar: day number, reward name, icon and count, drawn as received,
@@ -55,7 +54,7 @@ public class Attendance_Item : MonoBehaviour
 
 		GameUtil.SetLabelText(m_labelName, StringManager.GetString(_kRewardData.Name));
 		GameUtil.SetLabelText(m_labelCount, "x" + _kRewardData.RewardCount.ToString("N0"));
-		GameUtil.SetUISprite(m_spriteIcon, Panel_MailResult.GetRewardIconName(eRewardType, lTableID));
+		GameUtil.SetUISprite(m_spriteIcon, GameUtil.GetRewardIconName(eRewardType, lTableID));
 
 		SetUIString();
 	}

@@ -227,8 +227,8 @@ public class CommonWebPacketProcess
 	}
 
 	/// <summary>
-	/// Fetches the items, then the suits, then calls back. A failed fetch shows its popup and ends
-	/// the coroutine without the callback.
+	/// Fetches the items, then the suits, then calls back. A failed fetch shows its popup and the
+	/// callback never comes.
 	/// </summary>
 	public IEnumerator GetAllGearData(OnPacketNextFunc _funcNext)
 	{

@@ -153,4 +153,35 @@ public static class GameUtil
 		}
 		return null;
 	}
+
+	/// <summary>
+	/// The icon of a mail or attendance reward: the money kinds' own icons, or the item's (a suit's from its SUITS row).
+	/// </summary>
+	public static string GetRewardIconName(eMailItemType _eItemType, long _lTableID)
+	{
+		switch (_eItemType)
+		{
+		case eMailItemType.Gold: return "Icon_Gold";
+		case eMailItemType.Jewel: return "Icon_Jewel";
+		case eMailItemType.Energy: return "Icon_Energy";
+		case eMailItemType.Box: return "Icon_Box";
+		case eMailItemType.Minion: return "Icon_Minion";
+		case eMailItemType.Item:
+			{
+				ITEMS kItem;
+				if (GameDataUtil.Get_ITEMS(_lTableID, out kItem) == false)
+				{
+					return string.Empty;
+				}
+
+				SUITS kSuit;
+				if (kItem.Type == (int)eItemTypeFromItemTable.Suit && GameDataUtil.Get_SUITS(kItem.SuitID, out kSuit) == true)
+				{
+					return kSuit.Icon;
+				}
+				return kItem.Icon;
+			}
+		}
+		return string.Empty;
+	}
 }

@@ -150,6 +150,9 @@ public class Panel_ClassSelect : MonoBehaviour
 	/// </summary>
 	public void OnButtonStart()
 	{
+		if (RecvGlobalData.GetAvatarData(m_eCurrClassType) == null)
+			return;
+
 		AvatarSelect.instance.GotoLobby(m_eCurrClassType, false);
 	}
 

@@ -46,7 +46,7 @@ namespace ClientCommonLogic
 					transItem.localPosition = Vector3.zero;
 					transItem.gameObject.SetActive(true);
 
-					GameUtil.SetUISprite(GameUtil.FindChildRecursiveType<UISprite>(transItem, "Sprite_Icon"), GetRewardIconName(kInfo.m_eItemType, kInfo.m_lTableID));
+					GameUtil.SetUISprite(GameUtil.FindChildRecursiveType<UISprite>(transItem, "Sprite_Icon"), GameUtil.GetRewardIconName(kInfo.m_eItemType, kInfo.m_lTableID));
 					GameUtil.SetLabelText(GameUtil.FindChildRecursiveType<UILabel>(transItem, "Label_Name"), GetRewardName(kInfo.m_eItemType, kInfo.m_lTableID));
 					GameUtil.SetLabelText(GameUtil.FindChildRecursiveType<UILabel>(transItem, "Label_Count"), "x" + kInfo.m_iCount.ToString("N0"));
 					++iCount;
@@ -68,34 +68,6 @@ namespace ClientCommonLogic
 		{
 			UILabel labelClose = GameUtil.FindChildRecursiveType<UILabel>(this.transform, "Button_Close/Label");
 			GameUtil.SetLabelText(labelClose, StringManager.GetString(190010));
-		}
-
-		public static string GetRewardIconName(eMailItemType _eItemType, long _lTableID)
-		{
-			switch (_eItemType)
-			{
-			case eMailItemType.Gold: return "Icon_Gold";
-			case eMailItemType.Jewel: return "Icon_Jewel";
-			case eMailItemType.Energy: return "Icon_Energy";
-			case eMailItemType.Box: return "Icon_Box";
-			case eMailItemType.Minion: return "Icon_Minion";
-			case eMailItemType.Item:
-				{
-					ITEMS kItem;
-					if (GameDataUtil.Get_ITEMS(_lTableID, out kItem) == false)
-					{
-						return string.Empty;
-					}
-
-					SUITS kSuit;
-					if (kItem.Type == (int)eItemTypeFromItemTable.Suit && GameDataUtil.Get_SUITS(kItem.SuitID, out kSuit) == true)
-					{
-						return kSuit.Icon;
-					}
-					return kItem.Icon;
-				}
-			}
-			return string.Empty;
 		}
 
 		public static string GetRewardName(eMailItemType _eItemType, long _lTableID)

@@ -4,10 +4,6 @@
 /// </summary>
 public class TimeHelperFixed : TimeHelperBase
 {
-	public TimeHelperFixed() : base(true)
-	{
-	}
-
 	protected TimeHelperFixed(bool bStart) : base(bStart)
 	{
 	}

@@ -13,9 +13,9 @@ public static class OneStoreBilling
 {
 	public delegate void OnBillingAnswerFunc(string strJson);
 
-	public const string STR_CODE_PAID = "0";
-	public const string STR_CODE_UNPAID = "1";
-	public const string STR_ERROR_INVALID_REQUEST = "100";
+	const string STR_CODE_PAID = "0";
+	const string STR_CODE_UNPAID = "1";
+	const string STR_ERROR_INVALID_REQUEST = "100";
 
 	static bool ms_bPaidForTest = false;
 

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player: loads Assembly-CSharp.dll, opens the first scene, runs frames and
 // reads typed commands on standard input; not a copy of Unity.
 //
-//   mono Player.exe <asset folder> [--persistent <dir>] [--platform <RuntimePlatform>] [--scene <name>] [--assembly <dll>]
+//   mono Player.exe <asset folder> [--persistent <dir>] [--platform <RuntimePlatform>]
 //   commands: send <node path> <Method> [arg] | open <prefab> | wait <seconds> | show | quit
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,6 @@ public static class Player
 	{
 		string strAssetFolder = null;
 		string strPersistent = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d"), "CalnoLia");
-		string strScene = "IntroSplash";
 		string strAssembly = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly-CSharp.dll");
 		RuntimePlatform ePlatform = RuntimePlatform.LinuxEditor;
 		for (int i = 0; i < arrArg.Length; i++)
@@ -32,8 +31,6 @@ public static class Player
 				{
 					case "--persistent": strPersistent = strValue; break;
 					case "--platform": ePlatform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), strValue); break;
-					case "--scene": strScene = strValue; break;
-					case "--assembly": strAssembly = strValue; break;
 					default: return Usage();
 				}
 			}
@@ -50,7 +47,6 @@ public static class Player
 		{
 			return Usage();
 		}
-		strAssembly = Path.GetFullPath(strAssembly);
 		if (File.Exists(strAssembly) == false)
 		{
 			Console.Error.WriteLine("no game assembly at " + strAssembly);
@@ -58,7 +54,7 @@ public static class Player
 		}
 		LoadAssembly(strAssembly);
 		EnginePlayer.Boot(strAssetFolder, strPersistent, ePlatform);
-		EnginePlayer.LoadScene(strScene);
+		EnginePlayer.LoadScene("IntroSplash");
 		EnginePlayer.RunFrames(kFramesAfterCommand);
 		string strLine;
 		while ((strLine = Console.In.ReadLine()) != null)
@@ -80,7 +76,7 @@ public static class Player
 
 	static int Usage()
 	{
-		Console.Error.WriteLine("usage: Player.exe <asset folder> [--persistent <dir>] [--platform <RuntimePlatform>] [--scene <name>] [--assembly <Assembly-CSharp.dll>]");
+		Console.Error.WriteLine("usage: Player.exe <asset folder> [--persistent <dir>] [--platform <RuntimePlatform>]");
 		return 2;
 	}
 

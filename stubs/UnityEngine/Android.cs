@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
-		// Every Call/CallStatic as "<method>(<args joined by ', '>)".
+		// Every Call as "<method>(<args joined by ', '>)".
 		public static List<string> g_listCallLog = new List<string>();
 
 		string m_strClassName;
@@ -41,12 +41,6 @@ namespace UnityEngine
 		public void Call(string methodName, params object[] args)
 		{
 			Record(methodName, args);
-		}
-
-		public T Call<T>(string methodName, params object[] args)
-		{
-			Record(methodName, args);
-			return Answer<T>();
 		}
 
 		public T GetStatic<T>(string fieldName)

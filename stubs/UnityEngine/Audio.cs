@@ -7,13 +7,8 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		// The last clip played, so a caller can see what sounded.
-		public AudioClip m_kLastPlayed;
-
 		public void PlayOneShot(AudioClip clip)
 		{
-			m_kLastPlayed = clip;
 		}
 	}
 }

@@ -38,36 +38,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		Func<bool> m_funcPredicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			m_funcPredicate = predicate;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return !m_funcPredicate(); }
-		}
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		Func<bool> m_funcPredicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			m_funcPredicate = predicate;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return m_funcPredicate(); }
-		}
-	}
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_kOwner;

@@ -11,46 +11,19 @@ namespace UnityEngine
 	{
 		const int kTimeoutMs = 10000;
 
-		string m_strUrl;
 		byte[] m_arrBytes = new byte[0];
 		string m_strError;
 
-		public WWW(string url) : this(url, null, null)
+		public WWW(string url, byte[] postData)
 		{
-		}
-
-		public WWW(string url, byte[] postData) : this(url, postData, null)
-		{
-		}
-
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
-		{
-			m_strUrl = url;
 			try
 			{
 				HttpWebRequest kRequest = (HttpWebRequest)WebRequest.Create(url);
 				kRequest.Timeout = kTimeoutMs;
-				if (headers != null)
-				{
-					foreach (KeyValuePair<string, string> kPair in headers)
-					{
-						if (kPair.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase))
-						{
-							kRequest.ContentType = kPair.Value;
-						}
-						else
-						{
-							kRequest.Headers[kPair.Key] = kPair.Value;
-						}
-					}
-				}
 				if (postData != null)
 				{
 					kRequest.Method = "POST";
-					if (kRequest.ContentType == null)
-					{
-						kRequest.ContentType = "application/x-www-form-urlencoded";
-					}
+					kRequest.ContentType = "application/x-www-form-urlencoded";
 					kRequest.ContentLength = postData.Length;
 					using (Stream kStream = kRequest.GetRequestStream())
 					{
@@ -92,11 +65,6 @@ namespace UnityEngine
 			}
 		}
 
-		public string url
-		{
-			get { return m_strUrl; }
-		}
-
 		public bool isDone
 		{
 			get { return true; }
@@ -105,11 +73,6 @@ namespace UnityEngine
 		public string error
 		{
 			get { return m_strError; }
-		}
-
-		public byte[] bytes
-		{
-			get { return m_arrBytes; }
 		}
 
 		public string text

@@ -17,7 +17,6 @@ public abstract class UITweener : MonoBehaviour
 	// Counts real time (Time.realtimeSinceStartup) instead of game time (Time.time).
 	public bool ignoreTimeScale = true;
 	// UIPlayTween plays only the tweens of its own group.
-	public int tweenGroup = 0;
 
 	bool m_bStarted = false;
 	float m_fStartTime = 0f;
