@@ -42,7 +42,7 @@ public class PacketTests : IDisposable
 	{
 		Packet kPacket = new Packet(Protocol.ECHO);
 		kPacket.WriteString("hello");
-		kPacket.WriteStringUTF("안녕 calnolia");
+		kPacket.WriteStringUTF("안녕 world");
 		kPacket.WriteStringUTF(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("base64 text")));
 		kPacket.WriteInt(-123456);
 		kPacket.WriteUInt(4000000000u);
@@ -67,7 +67,7 @@ public class PacketTests : IDisposable
 	{
 		Assert.Equal((ushort)Protocol.ECHO, kPacket.GetID());
 		Assert.Equal("hello", kPacket.ReadString());
-		Assert.Equal("안녕 calnolia", kPacket.ReadStringUTF());
+		Assert.Equal("안녕 world", kPacket.ReadStringUTF());
 		Assert.Equal("base64 text", kPacket.ReadStringBase64());
 		Assert.Equal(-123456, kPacket.ReadInt());
 		Assert.Equal(4000000000u, kPacket.ReadUInt());

@@ -38,7 +38,7 @@ public static class RealtimeExample
 
 		Packet kSend = new Packet(Protocol.ECHO);
 		kSend.WriteString("ascii");
-		kSend.WriteStringUTF("캘노리아 UTF-8");
+		kSend.WriteStringUTF("안녕하세요 UTF-8");
 		kSend.WriteInt(-42);
 		kSend.WriteUInt(4000000000u);
 		kSend.WriteLong(-9000000000L);

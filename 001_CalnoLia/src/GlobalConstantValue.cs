@@ -17,7 +17,7 @@ public static class GlobalConstantValue
 	static int GetValueA(eGlobalConstantDefine eDefine)
 	{
 		GLOBAL_CONSTANT kData;
-		if (GameDataUtil.Get_GLOBAL_CONSTANT((long)eDefine, out kData))
+		if (GameUtil.GetGlobalConstantData(eDefine, out kData))
 			return kData.ValueA;
 		return 0;
 	}

@@ -178,18 +178,13 @@ public class Panel_ClassSelect : MonoBehaviour
 	}
 
 	/// <summary>
-	/// True when the account holds the suit or one of its avatars wears it.
+	/// True when the account holds the suit; the suits the avatars wear are among them.
 	/// </summary>
 	bool IsOwnedSuit(long _lSuitTableID)
 	{
 		foreach (RecvSuitData kSuitData in RecvGlobalData.g_dicSuitData.Values)
 		{
 			if (kSuitData.m_lItemTableID == _lSuitTableID)
-				return true;
-		}
-		foreach (RecvAvatarData kAvatarData in RecvGlobalData.g_dicAvatarData.Values)
-		{
-			if (kAvatarData.m_kEquipSuitData != null && kAvatarData.m_kEquipSuitData.m_lItemTableID == _lSuitTableID)
 				return true;
 		}
 		return false;

@@ -89,14 +89,22 @@ public class SuitMaster_ProduceContents : MonoBehaviour
 		return true;
 	}
 
-	public bool EnableMaterial()
+	/// <summary>
+	/// True when the player holds as many of every piece as the recipe needs.
+	/// </summary>
+	public static bool HasAllMaterials(List<SuitPieceInfo> _listSuitPiece)
 	{
-		for(int i = 0; i < m_listSuitPiece.Count; ++i)
+		for(int i = 0; i < _listSuitPiece.Count; ++i)
 		{
-			if(m_listSuitPiece[i].m_iCount < m_listSuitPiece[i].m_iNeedCount)
+			if(_listSuitPiece[i].m_iCount < _listSuitPiece[i].m_iNeedCount)
 				return false;
 		}
 		return true;
+	}
+
+	public bool EnableMaterial()
+	{
+		return HasAllMaterials(m_listSuitPiece);
 	}
 
 	public long GetInforTargetTableID()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public delegate void SuitListItemSelectFunc(long _lSuitItemTableID);
 public delegate void SuitListItemAnimationFinishFunc(bool _bIsForward);
@@ -117,13 +116,8 @@ public class SuitMaster_SuitListItem : MonoBehaviour
 			&& GameDataUtil.Get_ITEMS(m_lCurrSuitItemTableID, out kItemData)
 			&& GameDataUtil.Get_CRAFT_INFO(kItemData.CraftInfoID, out kCraftInfo))
 		{
-			bEnable = RecvGlobalData.g_kUserData.m_iGold >= kCraftInfo.NeedSoftCash;
-			List<SuitPieceInfo> listSuitPiece = SuitMaster_ProduceContents.GetSuitPieceInfoList(kCraftInfo);
-			for(int i = 0; i < listSuitPiece.Count; ++i)
-			{
-				if(listSuitPiece[i].m_iCount < listSuitPiece[i].m_iNeedCount)
-					bEnable = false;
-			}
+			bEnable = RecvGlobalData.g_kUserData.m_iGold >= kCraftInfo.NeedSoftCash
+				&& SuitMaster_ProduceContents.HasAllMaterials(SuitMaster_ProduceContents.GetSuitPieceInfoList(kCraftInfo));
 		}
 		m_objEnableProduce.SetActive(bEnable);
 	}

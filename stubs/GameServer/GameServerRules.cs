@@ -28,6 +28,7 @@ public class GameServerRules
 	// eMailItemType values.
 	const int MAIL_BOX = 1;
 	const int MAIL_ITEM = 2;
+	const int MAIL_MINION = 3;
 	const int MAIL_GOLD = 4;
 	const int MAIL_JEWEL = 5;
 	const int MAIL_ENERGY = 6;
@@ -547,7 +548,7 @@ public class GameServerRules
 		{
 		case MAIL_ITEM: kMail.m_lTableID = kReward.ItemRewardID; break;
 		case MAIL_BOX: kMail.m_lTableID = kReward.RandomBoxRewardID; break;
-		case 3: kMail.m_lTableID = kReward.MinionRewardID; break;
+		case MAIL_MINION: kMail.m_lTableID = kReward.MinionRewardID; break;
 		}
 		kMail.m_iCount = kReward.RewardCount;
 		DateTime dateNow = DateTime.Now;
@@ -585,7 +586,8 @@ public class GameServerRules
 	}
 
 	/// <summary>
-	/// Claims each listed mail that can be claimed; when none can, the reply is the first refusal.
+	/// Claims each listed mail that can be claimed; when none can, the reply is the first refusal other than a missing
+	/// mail, else RESULT_MAIL_NOT_FOUND.
 	/// </summary>
 	JObject GetPost(ServerAccount kAccount, JObject jsonRecv)
 	{
@@ -606,7 +608,7 @@ public class GameServerRules
 				kAccount.m_listMail.Remove(kMail);
 				arrResult.Add(MailResultJson(kMail.m_lIdx, kMail.m_iType, kMail.m_lTableID, kMail.m_iCount));
 			}
-			else if (arrResult.Count == 0 && iRefusal == RESULT_MAIL_NOT_FOUND)
+			else if (iRefusal == RESULT_MAIL_NOT_FOUND)
 			{
 				iRefusal = iResult;
 			}

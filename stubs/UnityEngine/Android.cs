@@ -1,10 +1,9 @@
 // Stand-in for the Android side of the Unity engine (AndroidJavaObject, AndroidJavaClass): records every call; not a copy of Unity.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		// Every Call as "<method>(<args joined by ', '>)".
 		public static List<string> g_listCallLog = new List<string>();
@@ -46,10 +45,6 @@ namespace UnityEngine
 		public T GetStatic<T>(string fieldName)
 		{
 			return Answer<T>();
-		}
-
-		public void Dispose()
-		{
 		}
 
 		public override string ToString()

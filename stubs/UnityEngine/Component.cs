@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (Component, Behaviour, MonoBehaviour); not a copy of Unity.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -39,54 +38,9 @@ namespace UnityEngine
 			return m_kGameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return m_kGameObject.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return m_kGameObject.GetComponents<T>();
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			return m_kGameObject.GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			return m_kGameObject.GetComponentInChildren<T>(includeInactive);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return m_kGameObject.GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return m_kGameObject.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			m_kGameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			m_kGameObject.SendMessage(methodName, value);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			m_kGameObject.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			m_kGameObject.SendMessage(methodName, options);
 		}
 	}
 
@@ -122,12 +76,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return StartCoroutine(methodName, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			IEnumerator routine = Engine.InvokeMethod(this, methodName, value) as IEnumerator;
+			IEnumerator routine = Engine.InvokeMethod(this, methodName) as IEnumerator;
 			if (routine == null)
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
@@ -139,16 +88,6 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName)
 		{
 			Engine.StopCoroutines(this, kCoroutine => kCoroutine.m_strMethodName == methodName);
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Engine.StopCoroutines(this, kCoroutine => kCoroutine.m_kRoutine == routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.StopCoroutines(this, kCoroutine => kCoroutine == routine);
 		}
 
 		public void StopAllCoroutines()

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static string g_strPendingScene;
 		internal static string g_strActiveScene;
 
-		static List<KeyValuePair<Object, double>> ms_listPendingDestroy = new List<KeyValuePair<Object, double>>();
+		static List<Object> ms_listPendingDestroy = new List<Object>();
 		static Dictionary<Type, Dictionary<string, MethodInfo[]>> ms_dicMethod = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
 
 		const BindingFlags kDeclared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -167,10 +167,10 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static object InvokeMethod(MonoBehaviour kTarget, string strName, object value)
+		internal static object InvokeMethod(MonoBehaviour kTarget, string strName)
 		{
-			MethodInfo kMethod = PickMethod(kTarget.GetType(), strName, value);
-			return kMethod == null ? null : Call(kTarget, kMethod, value);
+			MethodInfo kMethod = PickMethod(kTarget.GetType(), strName, null);
+			return kMethod == null ? null : Call(kTarget, kMethod, null);
 		}
 
 		internal static bool SendMessage(GameObject obj, string strName, object value, SendMessageOptions eOptions)
@@ -256,11 +256,7 @@ namespace UnityEngine
 					continue;
 				}
 				StopCoroutines(kBehaviour, kCoroutine => true);
-				if (kBehaviour.m_bOnEnableCalled)
-				{
-					kBehaviour.m_bOnEnableCalled = false;
-					InvokeMessage(kBehaviour, "OnDisable");
-				}
+				CallOnDisable(kBehaviour);
 			}
 			foreach (Transform trans in obj.transform.m_listChild.ToArray())
 			{
@@ -292,10 +288,18 @@ namespace UnityEngine
 			{
 				Activate(kMono);
 			}
-			else if (kMono.m_bOnEnableCalled)
+			else
 			{
-				kMono.m_bOnEnableCalled = false;
-				InvokeMessage(kMono, "OnDisable");
+				CallOnDisable(kMono);
+			}
+		}
+
+		static void CallOnDisable(MonoBehaviour kBehaviour)
+		{
+			if (kBehaviour.m_bOnEnableCalled)
+			{
+				kBehaviour.m_bOnEnableCalled = false;
+				InvokeMessage(kBehaviour, "OnDisable");
 			}
 		}
 
@@ -377,13 +381,11 @@ namespace UnityEngine
 
 		internal static void EndOfFrame()
 		{
-			foreach (KeyValuePair<Object, double> kPair in ms_listPendingDestroy.ToArray())
+			Object[] arrPending = ms_listPendingDestroy.ToArray();
+			ms_listPendingDestroy.Clear();
+			foreach (Object obj in arrPending)
 			{
-				if (kPair.Value <= Time.g_dTime + 1e-6)
-				{
-					ms_listPendingDestroy.Remove(kPair);
-					DestroyNow(kPair.Key);
-				}
+				DestroyNow(obj);
 			}
 			if (g_strPendingScene != null)
 			{
@@ -395,7 +397,7 @@ namespace UnityEngine
 
 		internal static bool LoadScene(string strName)
 		{
-			string strFile = Path.Combine(Path.Combine(Path.Combine(Application.dataPath, "views"), "Scenes"), strName + ".view");
+			string strFile = ViewLoader.FileOf(Path.Combine("Scenes", strName));
 			if (File.Exists(strFile) == false)
 			{
 				Debug.LogError("Scene '" + strName + "' couldn't be loaded: no " + strFile);
@@ -514,13 +516,14 @@ namespace UnityEngine
 
 		// ---- destroy
 
-		internal static void Destroy(Object obj, float fDelay)
+		// At the end of the frame.
+		internal static void Destroy(Object obj)
 		{
 			if (obj == null)
 			{
 				return;
 			}
-			ms_listPendingDestroy.Add(new KeyValuePair<Object, double>(obj, Time.g_dTime + fDelay));
+			ms_listPendingDestroy.Add(obj);
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -555,11 +558,7 @@ namespace UnityEngine
 			if (kBehaviour != null)
 			{
 				StopCoroutines(kBehaviour, kCoroutine => true);
-				if (kBehaviour.m_bOnEnableCalled)
-				{
-					kBehaviour.m_bOnEnableCalled = false;
-					InvokeMessage(kBehaviour, "OnDisable");
-				}
+				CallOnDisable(kBehaviour);
 				if (kBehaviour.m_bAwoken)
 				{
 					InvokeMessage(kBehaviour, "OnDestroy");
@@ -616,7 +615,7 @@ namespace UnityEngine
 		// ---- Instantiate: copies the node tree, its components and their fields; references into the
 		// copied tree point at the copy (as Unity does).
 
-		internal static Object Instantiate(Object original, Transform parent)
+		internal static Object Instantiate(Object original)
 		{
 			if (original == null)
 			{
@@ -641,19 +640,10 @@ namespace UnityEngine
 				}
 			}
 			objRoot.name = transOriginal.gameObject.name + "(Clone)";
-			Transform transRoot = objRoot.transform;
-			if (parent != null)
-			{
-				Attach(transRoot, parent);
-				SetAsset(objRoot, parent.gameObject.m_bAsset);
-			}
-			else
-			{
-				transRoot.localPosition = transOriginal.position;
-				transRoot.localRotation = transOriginal.rotation;
-				SetAsset(objRoot, false);
-				g_listRoot.Add(objRoot);
-			}
+			objRoot.transform.localPosition = transOriginal.position;
+			objRoot.transform.localRotation = transOriginal.rotation;
+			SetAsset(objRoot, false);
+			g_listRoot.Add(objRoot);
 			if (objRoot.activeInHierarchy)
 			{
 				ActivateTree(objRoot);

@@ -122,7 +122,7 @@ namespace UnityEngine
 		// Resources.Load + Instantiate at the scene root, named as the prefab.
 		public static GameObject Open(string strPrefab)
 		{
-			if (File.Exists(Path.Combine(Path.Combine(Application.dataPath, "views"), strPrefab + ".view")) == false)
+			if (File.Exists(ViewLoader.FileOf(strPrefab)) == false)
 			{
 				Debug.LogError("open: no view for '" + strPrefab + "'");
 				return null;

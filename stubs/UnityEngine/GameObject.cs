@@ -20,20 +20,8 @@ namespace UnityEngine
 
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, true)
 		{
-		}
-
-		public GameObject(string name, params Type[] components) : this(name, true)
-		{
-			foreach (Type type in components)
-			{
-				AddComponent(type);
-			}
 		}
 
 		internal GameObject(string strName, bool bInScene)
@@ -142,63 +130,9 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			return GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			T[] arr = GetComponentsInChildren<T>(includeInactive);
-			return arr.Length > 0 ? arr[0] : default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			if (includeInactive || m_bAsset || activeInHierarchy)
-			{
-				CollectInChildren(this, includeInactive, list);
-			}
-			return list.ToArray();
-		}
-
-		static void CollectInChildren<T>(GameObject obj, bool bIncludeInactive, List<T> list)
-		{
-			if (bIncludeInactive == false && obj.m_bActiveSelf == false)
-			{
-				return;
-			}
-			list.AddRange(obj.GetComponents<T>());
-			foreach (Transform trans in obj.transform.m_listChild.ToArray())
-			{
-				CollectInChildren(trans.gameObject, bIncludeInactive, list);
-			}
-		}
-
 		public void SendMessage(string methodName)
 		{
 			Engine.SendMessage(this, methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			Engine.SendMessage(this, methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			Engine.SendMessage(this, methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			Engine.SendMessage(this, methodName, null, options);
 		}
 
 		// Finds an active object by name or by path ("A/B/C"; a leading "/" means A is a root).

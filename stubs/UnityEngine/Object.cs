@@ -75,32 +75,17 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Engine.Instantiate(original, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Engine.Instantiate(original, parent);
+			return Engine.Instantiate(original);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Engine.Instantiate(original, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Engine.Instantiate(original, parent);
+			return (T)Engine.Instantiate(original);
 		}
 
 		public static void Destroy(Object obj)
 		{
-			Engine.Destroy(obj, 0f);
-		}
-
-		public static void Destroy(Object obj, float t)
-		{
-			Engine.Destroy(obj, t);
+			Engine.Destroy(obj);
 		}
 
 		public static void DestroyImmediate(Object obj)

@@ -110,13 +110,8 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return GetString(key, string.Empty);
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
 			string strValue;
-			return Values.TryGetValue(key, out strValue) ? strValue : defaultValue;
+			return Values.TryGetValue(key, out strValue) ? strValue : string.Empty;
 		}
 	}
 }

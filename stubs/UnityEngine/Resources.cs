@@ -10,11 +10,6 @@ namespace UnityEngine
 		internal static Dictionary<string, GameObject> g_dicPrefab = new Dictionary<string, GameObject>();
 		internal static Dictionary<string, AudioClip> g_dicClip = new Dictionary<string, AudioClip>();
 
-		public static Object Load(string path)
-		{
-			return Load(path, typeof(Object));
-		}
-
 		public static T Load<T>(string path) where T : Object
 		{
 			return Load(path, typeof(T)) as T;
@@ -51,7 +46,7 @@ namespace UnityEngine
 			GameObject objPrefab;
 			if (g_dicPrefab.TryGetValue(strPath, out objPrefab) == false)
 			{
-				string strFile = Path.Combine(Application.dataPath, "views", strPath + ".view");
+				string strFile = ViewLoader.FileOf(strPath);
 				if (File.Exists(strFile))
 				{
 					objPrefab = ViewLoader.LoadPrefab(strFile);

@@ -28,11 +28,6 @@ namespace UnityEngine
 		{
 			return JsonConvert.DeserializeObject<T>(json);
 		}
-
-		public static object FromJson(string json, Type type)
-		{
-			return JsonConvert.DeserializeObject(json, type);
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

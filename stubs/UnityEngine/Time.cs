@@ -11,11 +11,6 @@ namespace UnityEngine
 
 		public static float timeScale = 1f;
 
-		public static float time
-		{
-			get { return (float)g_dTime; }
-		}
-
 		public static float deltaTime
 		{
 			get { return kFrameSeconds * timeScale; }

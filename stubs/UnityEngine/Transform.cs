@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.Transform: the node tree); not a copy of Unity.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> m_listChild = new List<Transform>();
 		internal Transform m_kParent;
@@ -20,7 +19,7 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return m_kParent; }
-			set { SetParent(value, true); }
+			set { SetParent(value); }
 		}
 
 		public Transform root
@@ -46,17 +45,8 @@ namespace UnityEngine
 			return m_listChild[index];
 		}
 
-		public IEnumerator GetEnumerator()
-		{
-			return m_listChild.ToArray().GetEnumerator();
-		}
-
+		// Keeps the world position, rotation and scale.
 		public void SetParent(Transform parent)
-		{
-			SetParent(parent, true);
-		}
-
-		public void SetParent(Transform parent, bool worldPositionStays)
 		{
 			if (m_kParent == parent)
 			{
@@ -84,13 +74,10 @@ namespace UnityEngine
 			{
 				Engine.g_listRoot.Add(gameObject);
 			}
-			if (worldPositionStays)
-			{
-				position = vPosition;
-				rotation = qRotation;
-				Vector3 vParentScale = parent == null ? Vector3.one : parent.lossyScale;
-				localScale = new Vector3(Divide(vScale.x, vParentScale.x), Divide(vScale.y, vParentScale.y), Divide(vScale.z, vParentScale.z));
-			}
+			position = vPosition;
+			rotation = qRotation;
+			Vector3 vParentScale = parent == null ? Vector3.one : parent.lossyScale;
+			localScale = new Vector3(Divide(vScale.x, vParentScale.x), Divide(vScale.y, vParentScale.y), Divide(vScale.z, vParentScale.z));
 			Engine.OnActiveChanged(gameObject, bWasActive);
 		}
 

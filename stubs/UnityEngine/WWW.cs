@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		const int kTimeoutMs = 10000;
 
@@ -65,11 +65,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone
-		{
-			get { return true; }
-		}
-
 		public string error
 		{
 			get { return m_strError; }
@@ -82,11 +77,7 @@ namespace UnityEngine
 
 		public override bool keepWaiting
 		{
-			get { return !isDone; }
-		}
-
-		public void Dispose()
-		{
+			get { return false; }
 		}
 	}
 }

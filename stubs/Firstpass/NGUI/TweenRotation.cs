@@ -6,15 +6,9 @@ public class TweenRotation : UITweener
 	public Vector3 from;
 	public Vector3 to;
 
-	public Quaternion value
-	{
-		get { return transform.localRotation; }
-		set { transform.localRotation = value; }
-	}
-
 	protected override void OnUpdate(float fFactor, bool bFinished)
 	{
-		value = Quaternion.Euler(from.x + (to.x - from.x) * fFactor, from.y + (to.y - from.y) * fFactor,
+		transform.localRotation = Quaternion.Euler(from.x + (to.x - from.x) * fFactor, from.y + (to.y - from.y) * fFactor,
 			from.z + (to.z - from.z) * fFactor);
 	}
 }

@@ -1,12 +1,10 @@
 // Stands in for NGUI's UIButton. A click reaches a screen as the player's `send` (a SendMessage to the button's node),
-// so the button here keeps its state and tints its target widget: the default colour while enabled, the disabled
-// colour while not, and shows its normal sprite on the target sprite.
+// so the button here keeps its state and tints the widget on its node: the default colour while enabled, the disabled
+// colour while not, and shows its normal sprite on that node's sprite.
 using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
-	// The node whose widget the button tints; its own node when not set.
-	public GameObject tweenTarget;
 	public Color disabledColor = Color.gray;
 
 	bool m_bInit = false;
@@ -19,13 +17,13 @@ public class UIButton : MonoBehaviour
 		Init();
 	}
 
-	// The default colour and the normal sprite start as the target widget shows them.
+	// The default colour and the normal sprite start as the widget shows them.
 	void Init()
 	{
 		if (m_bInit)
 			return;
 		m_bInit = true;
-		UIWidget kWidget = GetTargetWidget();
+		UIWidget kWidget = GetComponent<UIWidget>();
 		if (kWidget != null)
 			m_defaultColor = kWidget.color;
 		UISprite kSprite = kWidget as UISprite;
@@ -33,15 +31,9 @@ public class UIButton : MonoBehaviour
 			m_strNormalSprite = kSprite.spriteName;
 	}
 
-	UIWidget GetTargetWidget()
-	{
-		GameObject objTarget = (tweenTarget != null) ? tweenTarget : gameObject;
-		return objTarget.GetComponent<UIWidget>();
-	}
-
 	void UpdateColor()
 	{
-		UIWidget kWidget = GetTargetWidget();
+		UIWidget kWidget = GetComponent<UIWidget>();
 		if (kWidget != null)
 			kWidget.color = m_bIsEnabled ? m_defaultColor : disabledColor;
 	}
@@ -83,7 +75,7 @@ public class UIButton : MonoBehaviour
 		{
 			Init();
 			m_strNormalSprite = value;
-			UISprite kSprite = GetTargetWidget() as UISprite;
+			UISprite kSprite = GetComponent<UIWidget>() as UISprite;
 			if (kSprite != null)
 				kSprite.spriteName = value;
 		}

@@ -1,22 +1,12 @@
-// Stands in for NGUI's UITweener, the base of the tweens: while enabled, it waits `delay` seconds, then moves its
-// factor from 0 to 1 (forward) or 1 to 0 (reverse) over `duration` seconds and applies each step with Sample.
+// Stands in for NGUI's UITweener, the base of the tweens: while enabled, it waits `delay` seconds of real time, then
+// moves its factor from 0 to 1 (forward) or 1 to 0 (reverse) over `duration` seconds, applies each step with Sample,
+// and stops at the end.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style
-	{
-		Once,
-		Loop,
-		PingPong,
-	}
-
-	public Style style = Style.Once;
 	public float delay = 0f;
 	public float duration = 1f;
-	// Counts real time (Time.realtimeSinceStartup) instead of game time (Time.time).
-	public bool ignoreTimeScale = true;
-	// UIPlayTween plays only the tweens of its own group.
 
 	bool m_bStarted = false;
 	float m_fStartTime = 0f;
@@ -29,14 +19,9 @@ public abstract class UITweener : MonoBehaviour
 		return (fValue < 0f) ? 0f : ((fValue > 1f) ? 1f : fValue);
 	}
 
-	float GetTime()
-	{
-		return ignoreTimeScale ? Time.realtimeSinceStartup : Time.time;
-	}
-
 	void Update()
 	{
-		float fNow = GetTime();
+		float fNow = Time.realtimeSinceStartup;
 		if (!m_bStarted)
 		{
 			m_bStarted = true;
@@ -51,35 +36,12 @@ public abstract class UITweener : MonoBehaviour
 			fDelta = fNow - m_fStartTime;
 
 		m_fFactor += ((duration > 0f) ? fDelta / duration : 1f) * m_fDirection;
-		if (style == Style.Once)
+		if ((m_fDirection > 0f && m_fFactor >= 1f) || (m_fDirection < 0f && m_fFactor <= 0f))
 		{
-			if ((m_fDirection > 0f && m_fFactor >= 1f) || (m_fDirection < 0f && m_fFactor <= 0f))
-			{
-				m_fFactor = Clamp01(m_fFactor);
-				Sample(m_fFactor, true);
-				enabled = false;
-				return;
-			}
-		}
-		else if (style == Style.Loop)
-		{
-			if (m_fFactor > 1f)
-				m_fFactor -= (float)System.Math.Floor(m_fFactor);
-			else if (m_fFactor < 0f)
-				m_fFactor += (float)System.Math.Ceiling(-m_fFactor);
-		}
-		else
-		{
-			if (m_fFactor > 1f)
-			{
-				m_fFactor = 2f - m_fFactor;
-				m_fDirection = -m_fDirection;
-			}
-			else if (m_fFactor < 0f)
-			{
-				m_fFactor = -m_fFactor;
-				m_fDirection = -m_fDirection;
-			}
+			m_fFactor = Clamp01(m_fFactor);
+			Sample(m_fFactor, true);
+			enabled = false;
+			return;
 		}
 		Sample(m_fFactor, false);
 	}
