@@ -114,6 +114,8 @@ public class AvatarSelectTests
 		// Suit 301's pet 9001 grows into 9002, then 9003.
 		Assert.Equal(ActorType.Pet, kPet.m_eActorType);
 		Assert.Equal(9003, kPet.m_lTableID);
+		// The models take their anchors' layer (8 in the view), which the event camera shows.
+		Assert.Equal(8, kPet.gameObject.layer);
 
 		// After step1Delay + step2Delay the suited model replaces the nude one.
 		EnginePlayer.Wait(1.2f);

@@ -71,6 +71,9 @@ public class MailTests
 
 		EnginePlayer.Open("Panel_Mail");
 		TestWorld.RunUntil(() => Node(STR_ROW + "00") != null);
+		// A second copy destroys itself and leaves the open panel in charge.
+		EnginePlayer.Open("Panel_Mail");
+		EnginePlayer.RunFrames(2);
 		Assert.Equal(eMailCategory.Item, Panel_Mail.instance.m_eCurrCategory);
 		Assert.True(Node("LeftMenu/Item/Icon_New").gameObject.activeSelf);
 		Assert.Equal("x3", Label(STR_ROW + "00/Label_Count"));

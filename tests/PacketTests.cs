@@ -118,6 +118,27 @@ public class PacketTests : IDisposable
 	}
 
 	[Fact]
+	public void SyncReceiveLeavesCorruptedOrPartPacketEmpty()
+	{
+		Client.m_bAsync = false;
+		Client.Connect("127.0.0.1", m_iPort);
+
+		Packet kBad = MakeEveryValuePacket();
+		kBad.MakeCRC();
+		kBad.GetBuffer()[20] ^= 0x01;
+		Client.m_stream.Write(kBad.GetBuffer(), 0, kBad.GetWriteSize());
+		Packet kRecv = new Packet();
+		kRecv.Recv();
+		Assert.Equal(string.Empty, kRecv.ReadString());
+
+		Packet kPart = MakeEveryValuePacket();
+		kPart.MakeCRC();
+		Client.m_stream.Write(kPart.GetBuffer(), 0, 10);
+		kRecv.Recv();
+		Assert.Equal(string.Empty, kRecv.ReadString());
+	}
+
+	[Fact]
 	public void AsyncReceiveDropsCorruptedPacket()
 	{
 		Client.m_bAsync = true;

@@ -54,6 +54,8 @@ public class TimeHelperTests : IDisposable
 		TimeHelperManager.AllStop();
 		TimeHelper kTimer = new TimeHelper(true, true);
 		TimeHelper kUnmanaged = new TimeHelper(true, false);
+		TimeHelperBase kPlain = new TimeHelperBase();
+		TimeHelperManager.AddTimeHelper(kPlain);
 		RunSecond();
 		Assert.Equal(0f, kTimer.GetElapsedTimeToSecond(), 3);
 		Assert.Equal(1f, kUnmanaged.GetElapsedTimeToSecond(), 3);
@@ -61,6 +63,8 @@ public class TimeHelperTests : IDisposable
 		TimeHelperManager.AllResume();
 		RunSecond();
 		Assert.Equal(1f, kTimer.GetElapsedTimeToSecond(), 3);
+		// Only fixed timers pause, so a plain one added while paused runs on.
+		Assert.Equal(2f, kPlain.GetElapsedTimeToSecond(), 3);
 
 		// A timer made unstarted runs from its first Resume.
 		TimeHelper kLater = new TimeHelper(false, true);
@@ -86,6 +90,7 @@ public class TimeHelperTests : IDisposable
 	{
 		TimeScaleController.SetTimeScale(2f);
 		TimeScaleController.SetGameStop(true);
+		TimeScaleController.SetGameStop(true);
 		Assert.True(TimeScaleController.GetIsStop());
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(2f, TimeScaleController.GetTimeScale());
@@ -98,6 +103,10 @@ public class TimeHelperTests : IDisposable
 		TimeScaleController.SwitchGameStop();
 		Assert.False(TimeScaleController.GetIsStop());
 		Assert.Equal(3.5f, Time.timeScale);
+		TimeScaleController.SwitchGameStop();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(3.5f, TimeScaleController.GetTimeScale());
+		TimeScaleController.SwitchGameStop();
 
 		TimeScaleController.SubTimeScale(5f);
 		Assert.Equal(0f, Time.timeScale);

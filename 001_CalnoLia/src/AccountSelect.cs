@@ -232,6 +232,7 @@ public class AccountSelect : MonoBehaviour
 
 	private void Send_Packet_Auth()
 	{
+		m_bAuthRecvSuccess = false;
 		string type = "Packet_Auth";
 		JSONObject jSONObject = new JSONObject();
 		jSONObject.Add("site_type", 1L);
@@ -258,8 +259,8 @@ public class AccountSelect : MonoBehaviour
 					return;
 				}
 			}
-			// Set before the result is examined, so once any accepted reply arrives, every later
-			// failure callback is ignored; the shown code never resets it.
+			// Set before the result is examined, so once any accepted reply arrives, later failure
+			// callbacks are ignored until the next auth is sent.
 			m_bAuthRecvSuccess = true;
 			if (jSONObject.ContainsKey("result"))
 			{

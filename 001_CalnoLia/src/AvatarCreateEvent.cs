@@ -287,6 +287,8 @@ public class AvatarCreateEvent : MonoBehaviour
         if (instance == null)
             return null;
 
+        GameUtil.SetLayer(instance, m_transPetModelPos.gameObject.layer);
+
         Actor actor = ActorManager.instance.AttachActor(instance);
         if (actor == null)
         {

@@ -525,7 +525,8 @@ public class Panel_Mail : MonoBehaviour
 	
 	private void OnDestroy()
 	{
-		instance = null;
+		if(instance == this)
+			instance = null;
 	}
 	#endregion
 

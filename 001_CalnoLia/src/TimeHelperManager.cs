@@ -8,8 +8,8 @@ public class TimeHelperManager
         // Duplicates are ignored and consume no key.
         if (!ms_mapTimeHelper.Contains(kTimer))
         {
-            // While paused, a newcomer is stopped regardless of type, so it waits for AllResume.
-            if (ms_bStop) kTimer.Stop();
+            // While paused, a fixed newcomer is stopped, so it waits for AllResume.
+            if (ms_bStop && kTimer is TimeHelperFixed) kTimer.Stop();
 
             ms_mapTimeHelper.Add(kTimer);
             kTimer.SetKey(ms_iKeyGen);

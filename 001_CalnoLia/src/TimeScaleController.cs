@@ -72,7 +72,9 @@ public class TimeScaleController
     {
         if( bStop == true )
         {
-            m_fOldScale = Time.timeScale;
+            // Stopping again keeps the speed saved by the first stop.
+            if(m_bGameStop == false)
+                m_fOldScale = Time.timeScale;
             Time.timeScale = 0;
         }
         else
@@ -89,10 +91,7 @@ public class TimeScaleController
 
     public static void SwitchGameStop()
     {
-        // The flag is flipped before the call, so SetGameStop sees the new state; pausing twice in
-        // a row would overwrite m_fOldScale with 0 and lose the saved speed.
-        m_bGameStop = !m_bGameStop;
-        SetGameStop(m_bGameStop);
+        SetGameStop(!m_bGameStop);
     }
 
     public static float GetTimeScale()

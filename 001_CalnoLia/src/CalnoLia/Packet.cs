@@ -80,7 +80,7 @@ namespace CalnoLia
 
 			if (bZeroMemory)
 			{
-				Buffer.BlockCopy(ms_clearPacketBuffer, 0, m_packetBuffer, 0, 2048);
+				Buffer.BlockCopy(ms_clearPacketBuffer, 0, m_packetBuffer, 0, Math.Min(m_packetBuffer.Length, ms_clearPacketBuffer.Length));
 			}
 		}
 
@@ -199,7 +199,7 @@ namespace CalnoLia
 			byte[] tempBuffer = Encoding.ASCII.GetBytes(SetData);
 			byte tempBufferSize = (byte)tempBuffer.Length;
 			WriteByte(tempBufferSize);
-			Write(tempBuffer, tempBuffer.Length);
+			Write(tempBuffer, tempBufferSize);
 		}
 
 		public void WriteStringUTF(string SetData)
@@ -207,7 +207,7 @@ namespace CalnoLia
 			byte[] tempBuffer = Encoding.UTF8.GetBytes(SetData);
 			byte tempBufferSize = (byte)tempBuffer.Length;
 			WriteByte(tempBufferSize);
-			Write(tempBuffer, tempBuffer.Length);
+			Write(tempBuffer, tempBufferSize);
 		}
 
 		public string ReadString()
@@ -588,11 +588,11 @@ namespace CalnoLia
 				{
 					try
 					{
-						Client.m_stream.Read(m_packetBuffer, 0, 2048);
-						m_iTotalRecvLength += GetReadDataLength();
+						int iRecvSize = Client.m_stream.Read(m_packetBuffer, 0, 2048);
 
-						// Crc check
-						IsValidCRC();
+						// Crc check: an incomplete or corrupt packet is left empty, so its reads give defaults
+						if (IsValidPacket(iRecvSize) && IsValidCRC())
+							m_iTotalRecvLength += GetReadDataLength();
 					}
 					catch (SocketException e)
 					{
