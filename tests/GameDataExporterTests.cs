@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
 using GameDataCommon;
 using Xunit;
 
@@ -76,6 +80,50 @@ public class GameDataExporterTests : IDisposable
 		}
 		Assert.Equal(new long[] { 11, 14 }, new List<long>(dicRows.Keys).ToArray());
 		Assert.Contains("[ERROR!! Check This Value] ==> x7", kOut.ToString());
+	}
+
+	[Fact]
+	public void RowShorterThanItsTableIsSkipped()
+	{
+		string[] arrTables = { "CRAFT_INFO", "CUSTOMIZE", "DH_CONSTANT", "EFFECT_ELEMENTS", "ITEMS", "MONSTER_SKILL_SET", "RANDOM_BOX_DRAW", "DIALOG", "EFFECT_GROUPS", "LOGIN_REWARD", "RANDOM_BOX_NO", "MINION" };
+		foreach (string strTable in arrTables)
+		{
+			Assert.Empty(ExportAndImport(strTable, "ID\n5\n"));
+			iDataBase kRow = (iDataBase)Activator.CreateInstance(Array.Find(typeof(iDataBase).Assembly.GetTypes(), t => t.Name == strTable));
+			Assert.False(kRow.FromObject(null));
+		}
+	}
+
+	[Fact]
+	public void DecimalPointReadsTheSameUnderACommaCulture()
+	{
+		CultureInfo kOld = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			foreach (string strTable in new string[] { "STAGES", "MONSTER_SKILL_SET", "AVATAR_LEVELUP", "DH_CONSTANT", "MINION", "RUNES" })
+			{
+				// One row in field order: 1.5 in every float cell, 1 in the others.
+				FieldInfo[] arrFields = Array.Find(typeof(iDataBase).Assembly.GetTypes(), t => t.Name == strTable).GetFields(BindingFlags.Public | BindingFlags.Instance);
+				StringBuilder sbHead = new StringBuilder();
+				StringBuilder sbRow = new StringBuilder();
+				foreach (FieldInfo kField in arrFields)
+				{
+					sbHead.Append(kField.Name).Append(',');
+					sbRow.Append(kField.FieldType == typeof(float) ? "1.5" : "1").Append(',');
+				}
+				object kRow = Assert.Single(ExportAndImport(strTable, sbHead.ToString().TrimEnd(',') + "\n" + sbRow.ToString().TrimEnd(',') + "\n")).Value;
+				foreach (FieldInfo kField in arrFields)
+				{
+					if (kField.FieldType == typeof(float))
+						Assert.Equal(1.5f, (float)kField.GetValue(kRow));
+				}
+			}
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = kOld;
+		}
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// ABILITY_OPTIONS
@@ -129,24 +130,24 @@ public struct ABILITY_OPTIONS : iDataBase
             Name = long.Parse(getDatas[idx++].ToString());
             Description = long.Parse(getDatas[idx++].ToString());
             Type = int.Parse(getDatas[idx++].ToString());
-            // float.Parse and int.Parse use the current culture, so the decimal separator and
-            // digit format depend on the machine's locale. An empty cell throws FormatException.
-            Defence = float.Parse(getDatas[idx++].ToString());
+            // float.Parse uses the invariant culture, so the decimal separator is a point on any
+            // machine. An empty cell throws FormatException.
+            Defence = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             STR = int.Parse(getDatas[idx++].ToString());
             DEX = int.Parse(getDatas[idx++].ToString());
             INT = int.Parse(getDatas[idx++].ToString());
             CON = int.Parse(getDatas[idx++].ToString());
-            MoveSpeed = float.Parse(getDatas[idx++].ToString());
-            MaxHp = float.Parse(getDatas[idx++].ToString());
-            HpRegen = float.Parse(getDatas[idx++].ToString());
-            BaseDamageAbsorbRate = float.Parse(getDatas[idx++].ToString());
-            BaseMagicDamageAbsorbRate = float.Parse(getDatas[idx++].ToString());
-            AttackDamage = float.Parse(getDatas[idx++].ToString());
-            Penetration = float.Parse(getDatas[idx++].ToString());
-            CriticalChance = float.Parse(getDatas[idx++].ToString());
-            CriticalDamage = float.Parse(getDatas[idx++].ToString());
-            AttackSpeed = float.Parse(getDatas[idx++].ToString());
-            AttackDelay = float.Parse(getDatas[idx++].ToString());
+            MoveSpeed = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            MaxHp = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            HpRegen = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            BaseDamageAbsorbRate = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            BaseMagicDamageAbsorbRate = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            AttackDamage = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            Penetration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            CriticalChance = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            CriticalDamage = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            AttackSpeed = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            AttackDelay = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             return true;
         }
         catch (Exception exept)

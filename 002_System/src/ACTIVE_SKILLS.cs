@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// ACTIVE_SKILLS
@@ -286,19 +287,19 @@ public struct ACTIVE_SKILLS : iDataBase
             TargetType = int.Parse(getDatas[idx++].ToString());
             TargetUnitType = int.Parse(getDatas[idx++].ToString());
             ActionType = int.Parse(getDatas[idx++].ToString());
-            UseSkillRange = float.Parse(getDatas[idx++].ToString());
-            // float.Parse follows the current culture, so "1.5" can fail on a locale that uses a
-            // comma as its decimal separator.
-            CoolTime = float.Parse(getDatas[idx++].ToString());
+            UseSkillRange = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            // float.Parse uses the invariant culture, so "1.5" reads the same on a locale that
+            // uses a comma as its decimal separator.
+            CoolTime = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             CastingMotion = getDatas[idx++].ToString();
             CastingFX = getDatas[idx++].ToString();
-            CastingDuration = float.Parse(getDatas[idx++].ToString());
+            CastingDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             StartMotion = getDatas[idx++].ToString();
-            StartMotionAnimationFactor = float.Parse(getDatas[idx++].ToString());
+            StartMotionAnimationFactor = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             StartFX = getDatas[idx++].ToString();
             LoopMotion = getDatas[idx++].ToString();
             LoopFX = getDatas[idx++].ToString();
-            LoopDuration = float.Parse(getDatas[idx++].ToString());
+            LoopDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             EndMotion = getDatas[idx++].ToString();
             EndFX = getDatas[idx++].ToString();
             // EndSkillID, the projectile IDs and NextLevelSkillID are stored as raw numbers here.
@@ -307,18 +308,18 @@ public struct ACTIVE_SKILLS : iDataBase
             EndSkillID = long.Parse(getDatas[idx++].ToString());
             EffectTargetType = int.Parse(getDatas[idx++].ToString());
             EffectRangeType = int.Parse(getDatas[idx++].ToString());
-            Radius = float.Parse(getDatas[idx++].ToString());
-            Angle = float.Parse(getDatas[idx++].ToString());
-            Width = float.Parse(getDatas[idx++].ToString());
-            Length = float.Parse(getDatas[idx++].ToString());
+            Radius = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            Angle = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            Width = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            Length = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             RotateAngle = int.Parse(getDatas[idx++].ToString());
-            DeltaDistance = float.Parse(getDatas[idx++].ToString());
+            DeltaDistance = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             HitCount = int.Parse(getDatas[idx++].ToString());
             IsUseEachHitCount = int.Parse(getDatas[idx++].ToString());
             SkillResultNum = int.Parse(getDatas[idx++].ToString());
             TargetEffectFX = getDatas[idx++].ToString();
             TargetEffect2FX = getDatas[idx++].ToString();
-            PauseDuration = float.Parse(getDatas[idx++].ToString());
+            PauseDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             CameraShakePower = int.Parse(getDatas[idx++].ToString());
             Projectile01ID = long.Parse(getDatas[idx++].ToString());
             Projectile02ID = long.Parse(getDatas[idx++].ToString());
@@ -329,7 +330,7 @@ public struct ACTIVE_SKILLS : iDataBase
             UseType = int.Parse(getDatas[idx++].ToString());
             NextLevelSkillID = long.Parse(getDatas[idx++].ToString());
             NeedSkillPoint = int.Parse(getDatas[idx++].ToString());
-            MoveDuration = float.Parse(getDatas[idx++].ToString());
+            MoveDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             StackNum = int.Parse(getDatas[idx++].ToString());
             return true;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// ACTIVE_SKILLS_EXPANSION
@@ -180,7 +181,7 @@ public struct ACTIVE_SKILLS_EXPANSION : iDataBase
             CriticalHitFX = getDatas[idx++].ToString();
             IsUseOhterEffectGroup = int.Parse(getDatas[idx++].ToString());
             IsShowSkillRange = int.Parse(getDatas[idx++].ToString());
-            UnbeatableDuration = float.Parse(getDatas[idx++].ToString());
+            UnbeatableDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             NeedUnlockItemID = long.Parse(getDatas[idx++].ToString());
             NeedUnlockItemNum = int.Parse(getDatas[idx++].ToString());
             NeedUnlockSoftCash = int.Parse(getDatas[idx++].ToString());

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// AI_GENERAL
@@ -130,15 +131,15 @@ public struct AI_GENERAL : iDataBase
         {
             ID = long.Parse(getDatas[idx++].ToString());
             TargetingRule1 = long.Parse(getDatas[idx++].ToString());
-            // A keep duration is parsed as float with the current culture, while the rule IDs are
+            // A keep duration is parsed as float with the invariant culture, while the rule IDs are
             // parsed as long, so a decimal value in a rule column throws FormatException.
-            TargetingRule1KeepDuration = float.Parse(getDatas[idx++].ToString());
+            TargetingRule1KeepDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             TargetingRule2 = long.Parse(getDatas[idx++].ToString());
-            TargetingRule2KeepDuration = float.Parse(getDatas[idx++].ToString());
+            TargetingRule2KeepDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             TargetingRule3 = long.Parse(getDatas[idx++].ToString());
-            TargetingRule3KeepDuration = float.Parse(getDatas[idx++].ToString());
+            TargetingRule3KeepDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             TargetingRule4 = long.Parse(getDatas[idx++].ToString());
-            TargetingRule4KeepDuration = float.Parse(getDatas[idx++].ToString());
+            TargetingRule4KeepDuration = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             UseSkill1ID = long.Parse(getDatas[idx++].ToString());
             // The weights are int: a fractional weight such as 1.5 in the table throws
             // FormatException instead of being rounded.

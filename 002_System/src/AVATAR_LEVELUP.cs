@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// AVATAR_LEVELUP
@@ -86,12 +87,12 @@ public struct AVATAR_LEVELUP : iDataBase
             DeadHitExp = int.Parse(getDatas[idx++].ToString());
             NeedExp2 = int.Parse(getDatas[idx++].ToString());
             DeadHitExp2 = int.Parse(getDatas[idx++].ToString());
-            // The bonus columns use float.Parse, so a value like "0.5" follows the current
-            // culture's decimal separator. Experience columns are int and reject decimals.
-            BonusSTR = float.Parse(getDatas[idx++].ToString());
-            BonusDEX = float.Parse(getDatas[idx++].ToString());
-            BonusINT = float.Parse(getDatas[idx++].ToString());
-            BonusCON = float.Parse(getDatas[idx++].ToString());
+            // The bonus columns use float.Parse with the invariant culture, so a value like "0.5"
+            // takes a point. Experience columns are int and reject decimals.
+            BonusSTR = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            BonusDEX = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            BonusINT = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
+            BonusCON = float.Parse(getDatas[idx++].ToString(), CultureInfo.InvariantCulture);
             return true;
         }
         catch (Exception exept)

@@ -105,9 +105,8 @@ public struct CRAFT_INFO : iDataBase
 		}
 		catch(Exception Error)
 		{
-			// If the array is shorter than expected, the reported cell is the last real one rather
-			// than the missing one. If the very first cell is null, count - 1 is still 0.
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			// A missing cell, as in a short or null row, prints as null.
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

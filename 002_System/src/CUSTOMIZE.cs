@@ -37,7 +37,7 @@ public struct CUSTOMIZE : iDataBase
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

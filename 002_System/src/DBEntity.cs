@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// One free reward box row. Its columns are ID, Name, Description and RandomBoxID, all parsed as
@@ -235,8 +236,8 @@ public struct GAME_RESULT_CONSTANT : iDataBase
 	}
 
 	/// <summary>
-	/// Floats are read with float.Parse under the current culture. A value like 1.5 can fail, or be
-	/// read differently, where the culture uses a comma as its decimal separator.
+	/// Floats are read with float.Parse under the invariant culture. A value like 1.5 reads the
+	/// same where the culture uses a comma as its decimal separator.
 	/// </summary>
 	public bool FromObject(object[] getDatas)
 	{
@@ -246,10 +247,10 @@ public struct GAME_RESULT_CONSTANT : iDataBase
 		try
 		{
 		ID = Int64.Parse(getDatas[index++].ToString());
-		AvatarDeadMultiplier = float.Parse(getDatas[index++].ToString());
-		DeadHitMultiplier = float.Parse(getDatas[index++].ToString());
-		BossKillMultiplier = float.Parse(getDatas[index++].ToString());
-		RemainTimeMultiplier = float.Parse(getDatas[index++].ToString());
+		AvatarDeadMultiplier = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
+		DeadHitMultiplier = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
+		BossKillMultiplier = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
+		RemainTimeMultiplier = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
 		GradeDAbove = Int32.Parse(getDatas[index++].ToString());
 		GradeDBelow = Int32.Parse(getDatas[index++].ToString());
 		GradeCAbove = Int32.Parse(getDatas[index++].ToString());
@@ -260,7 +261,7 @@ public struct GAME_RESULT_CONSTANT : iDataBase
 		GradeABelow = Int32.Parse(getDatas[index++].ToString());
 		GradeSAbove = Int32.Parse(getDatas[index++].ToString());
 		MaxIntensionGauge = Int32.Parse(getDatas[index++].ToString());
-		IntensionReduceSkillCoolTime = float.Parse(getDatas[index++].ToString());
+		IntensionReduceSkillCoolTime = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
 		MaxReturnNum = Int32.Parse(getDatas[index++].ToString());
 		return true;
 		}
@@ -471,8 +472,8 @@ public struct GLOBAL_CONSTANT : iDataBase
 	}
 
 	/// <summary>
-	/// ValueB and ValueC depend on culture-sensitive float.Parse. The last column, StringValue, is
-	/// copied as text without validation.
+	/// ValueB and ValueC are read with float.Parse under the invariant culture. The last column,
+	/// StringValue, is copied as text without validation.
 	/// </summary>
 	public bool FromObject(object[] getDatas)
 	{
@@ -483,8 +484,8 @@ public struct GLOBAL_CONSTANT : iDataBase
 		{
 		ID = Int64.Parse(getDatas[index++].ToString());
 		ValueA = Int32.Parse(getDatas[index++].ToString());
-		ValueB = float.Parse(getDatas[index++].ToString());
-		ValueC = float.Parse(getDatas[index++].ToString());
+		ValueB = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
+		ValueC = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
 		ValueD = Int32.Parse(getDatas[index++].ToString());
 		IndexValue = Int64.Parse(getDatas[index++].ToString());
 		StringValue = getDatas[index++].ToString();
@@ -658,7 +659,7 @@ public struct INGAME_MESSAGE : iDataBase
 	}
 
 	/// <summary>
-	/// Same positional parse. ValueB is culture-sensitive and ValueC is copied as raw text.
+	/// Same positional parse. ValueB is read under the invariant culture and ValueC is copied as raw text.
 	/// </summary>
 	public bool FromObject(object[] getDatas)
 	{
@@ -671,7 +672,7 @@ public struct INGAME_MESSAGE : iDataBase
 		ConditionType = Int32.Parse(getDatas[index++].ToString());
 		IndexValue = Int64.Parse(getDatas[index++].ToString());
 		ValueA = Int32.Parse(getDatas[index++].ToString());
-		ValueB = float.Parse(getDatas[index++].ToString());
+		ValueB = float.Parse(getDatas[index++].ToString(), CultureInfo.InvariantCulture);
 		// Stored as text without parsing; fails only if the element is null.
 		ValueC = getDatas[index++].ToString();
 		DialogID = Int64.Parse(getDatas[index++].ToString());

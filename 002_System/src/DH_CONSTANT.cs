@@ -1,8 +1,9 @@
 using System;
+using System.Globalization;
 
 /// <summary>
-/// Balance constants row; float cells go through float.Parse with the current culture, so a decimal
-/// comma or point in the sheet must match the machine's locale.
+/// Balance constants row; float cells go through float.Parse with the invariant culture, so a decimal
+/// point in the sheet reads the same under any locale.
 /// </summary>
 [System.Serializable]
 public struct DH_CONSTANT : iDataBase
@@ -42,23 +43,22 @@ public struct DH_CONSTANT : iDataBase
 		try
 		{
 			ID = long.Parse(getDatas[count++].ToString());
-			// A cell like "1.5" fails on a comma-decimal locale and the whole row is rejected.
-			ComboTime = float.Parse(getDatas[count++].ToString());
+			ComboTime = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			MaxCombo = int.Parse(getDatas[count++].ToString());
-			ExpMultiplierA = float.Parse(getDatas[count++].ToString());
-			ExpMultiplierB = float.Parse(getDatas[count++].ToString());
-			SkillExpConstant = float.Parse(getDatas[count++].ToString());
-			SkillExpMultiplierA = float.Parse(getDatas[count++].ToString());
-			SkillExpMultiplierB = float.Parse(getDatas[count++].ToString());
-			PolymorphExpConstant = float.Parse(getDatas[count++].ToString());
-			PolymorphExpMultiplierA = float.Parse(getDatas[count++].ToString());
-			PolymorphExpMultiplierB = float.Parse(getDatas[count++].ToString());
-			PolymorphMaxExp = float.Parse(getDatas[count++].ToString());
+			ExpMultiplierA = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			ExpMultiplierB = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillExpConstant = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillExpMultiplierA = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillExpMultiplierB = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			PolymorphExpConstant = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			PolymorphExpMultiplierA = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			PolymorphExpMultiplierB = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			PolymorphMaxExp = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			return true;
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

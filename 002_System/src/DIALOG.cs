@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Dialogue row with up to five speech string references; a row with fewer lines still needs all
@@ -39,8 +40,8 @@ public struct DIALOG : iDataBase
 		try
 		{
 			ID = long.Parse(getDatas[count++].ToString());
-			Duration = float.Parse(getDatas[count++].ToString());
-			Interval = float.Parse(getDatas[count++].ToString());
+			Duration = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Interval = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			Random = int.Parse(getDatas[count++].ToString());
 			Speech1StringId = long.Parse(getDatas[count++].ToString());
 			Speech2StringId = long.Parse(getDatas[count++].ToString());
@@ -51,7 +52,7 @@ public struct DIALOG : iDataBase
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 [Serializable]
 public struct SUITS : iDataBase
 {
@@ -142,15 +143,15 @@ public struct SUITS : iDataBase
 			GenderType = int.Parse( getDatas[nSize++].ToString() );
 			DamageElementType = int.Parse( getDatas[nSize++].ToString() );
 			TransformAvatarID = long.Parse( getDatas[nSize++].ToString() );
-			// float.Parse uses the current thread culture, so the decimal separator in the data
-			// must match the culture the loader runs under.
-			Defence = float.Parse( getDatas[nSize++].ToString() );
+			// float.Parse uses the invariant culture, so the decimal separator in the data is a
+			// point under any culture the loader runs under.
+			Defence = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			STR = int.Parse( getDatas[nSize++].ToString() );
 			CON = int.Parse( getDatas[nSize++].ToString() );
 			DEX = int.Parse( getDatas[nSize++].ToString() );
 			INT = int.Parse( getDatas[nSize++].ToString() );
-			BaseDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString() );
-			BaseMagicDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString() );
+			BaseDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			BaseMagicDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			AbilityOptionID = long.Parse( getDatas[nSize++].ToString() );
 			BasicAttackSkillID = long.Parse( getDatas[nSize++].ToString() );
 			BasicAttack2SkillID = long.Parse( getDatas[nSize++].ToString() );
@@ -171,10 +172,10 @@ public struct SUITS : iDataBase
 			ShowFace = int.Parse( getDatas[nSize++].ToString() );
 			// The four polymorph experience values are read as floats, so integer-looking cells
 			// such as 100 also parse.
-			PolymorphExpConstant = float.Parse( getDatas[nSize++].ToString() );
-			PolymorphExpMultiplierA = float.Parse( getDatas[nSize++].ToString() );
-			PolymorphExpMultiplierB = float.Parse( getDatas[nSize++].ToString() );
-			PolymorphMaxExp = float.Parse( getDatas[nSize++].ToString() );
+			PolymorphExpConstant = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			PolymorphExpMultiplierA = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			PolymorphExpMultiplierB = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			PolymorphMaxExp = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			SummaryAbilityAttack = int.Parse( getDatas[nSize++].ToString() );
 			SummaryAbilitySurvival = int.Parse( getDatas[nSize++].ToString() );
 			SummaryAbilityDifficulty = int.Parse( getDatas[nSize++].ToString() );
@@ -191,12 +192,12 @@ public struct SUITS : iDataBase
 			ComboSet03Id = long.Parse( getDatas[nSize++].ToString() );
 			IntensionComboSetId = long.Parse( getDatas[nSize++].ToString() );
 			// The three HP state rates are stored as given, with no ordering or range check.
-			NormalStateHpRate = float.Parse( getDatas[nSize++].ToString() );
-			DangerStateHpRate = float.Parse( getDatas[nSize++].ToString() );
-			EmergencyStateHpRate = float.Parse( getDatas[nSize++].ToString() );
+			NormalStateHpRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			DangerStateHpRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			EmergencyStateHpRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			UnlockSkill = long.Parse( getDatas[nSize++].ToString() );
 			MaxBubbleNum = int.Parse( getDatas[nSize++].ToString() );
-			BubbleMultiplierA = float.Parse( getDatas[nSize++].ToString() );
+			BubbleMultiplierA = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			// BubbleMultiplierB is an int while BubbleMultiplierA is a float, so a decimal value
 			// in this cell rejects the whole row.
 			BubbleMultiplierB = int.Parse( getDatas[nSize++].ToString() );
@@ -550,35 +551,35 @@ public struct TRANSFORM_AVATAR : iDataBase
 			DEX = int.Parse( getDatas[nSize++].ToString() );
 			INT = int.Parse( getDatas[nSize++].ToString() );
 			MaxHp = int.Parse( getDatas[nSize++].ToString() );
-			HpRegen = float.Parse( getDatas[nSize++].ToString() );
-			DPS = float.Parse( getDatas[nSize++].ToString() );
+			HpRegen = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			DPS = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			AttackDamage = int.Parse( getDatas[nSize++].ToString() );
-			AttackSpeed = float.Parse( getDatas[nSize++].ToString() );
-			AttackDelay = float.Parse( getDatas[nSize++].ToString() );
-			Penetration = float.Parse( getDatas[nSize++].ToString() );
-			CriticalChance = float.Parse( getDatas[nSize++].ToString() );
-			CriticalDamage = float.Parse( getDatas[nSize++].ToString() );
-			Defence = float.Parse( getDatas[nSize++].ToString() );
+			AttackSpeed = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			AttackDelay = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			Penetration = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			CriticalChance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			CriticalDamage = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			Defence = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			IsPush = int.Parse( getDatas[nSize++].ToString() );
-			Weight = float.Parse( getDatas[nSize++].ToString() );
-			MoveSpeed = float.Parse( getDatas[nSize++].ToString() );
-			AniMoveSpeed = float.Parse( getDatas[nSize++].ToString() );
-			Sight = float.Parse( getDatas[nSize++].ToString() );
-			ApproachDistance = float.Parse( getDatas[nSize++].ToString() );
-			ChaseDistance = float.Parse( getDatas[nSize++].ToString() );
-			BaseMagicDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString() );
+			Weight = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			MoveSpeed = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			AniMoveSpeed = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			Sight = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			ApproachDistance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			ChaseDistance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
+			BaseMagicDamageAbsorbRate = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			BasicAttack1SkillID = long.Parse( getDatas[nSize++].ToString() );
 			BasicAttack2SkillID = long.Parse( getDatas[nSize++].ToString() );
 			// Each skill ID is followed by its chance cell. The pairs must stay adjacent in the
 			// sheet in this Id, Chance order.
 			UseSkill1Id = long.Parse( getDatas[nSize++].ToString() );
-			UseSkill1Chance = float.Parse( getDatas[nSize++].ToString() );
+			UseSkill1Chance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			UseSkill2Id = long.Parse( getDatas[nSize++].ToString() );
-			UseSkill2Chance = float.Parse( getDatas[nSize++].ToString() );
+			UseSkill2Chance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			UseSkill3Id = long.Parse( getDatas[nSize++].ToString() );
-			UseSkill3Chance = float.Parse( getDatas[nSize++].ToString() );
+			UseSkill3Chance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			UseSkill4Id = long.Parse( getDatas[nSize++].ToString() );
-			UseSkill4Chance = float.Parse( getDatas[nSize++].ToString() );
+			UseSkill4Chance = float.Parse( getDatas[nSize++].ToString(), CultureInfo.InvariantCulture );
 			DeadHitExp = int.Parse( getDatas[nSize++].ToString() );
 			TransformSkillId = long.Parse( getDatas[nSize++].ToString() );
 			TransformFX = getDatas[nSize++].ToString();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Skill effect element row of 34 positional cells mixing int, long, float and one raw string
@@ -95,9 +96,9 @@ public struct EFFECT_ELEMENTS : iDataBase
 			CheckEffectType = int.Parse(getDatas[count++].ToString());
 			CheckEffectID = long.Parse(getDatas[count++].ToString());
 			CheckEffectOverlapCount = int.Parse(getDatas[count++].ToString());
-			// CheckCurrentHP and the other float cells depend on the current culture's decimal
-			// separator.
-			CheckCurrentHP = float.Parse(getDatas[count++].ToString());
+			// CheckCurrentHP and the other float cells take a point as the decimal separator, under
+			// any culture.
+			CheckCurrentHP = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			TargetUnitType = int.Parse(getDatas[count++].ToString());
 			EffectTargetType = int.Parse(getDatas[count++].ToString());
 			EffectType = int.Parse(getDatas[count++].ToString());
@@ -105,36 +106,36 @@ public struct EFFECT_ELEMENTS : iDataBase
 			DamageElementType = int.Parse(getDatas[count++].ToString());
 			SkillSlotType = int.Parse(getDatas[count++].ToString());
 			AbnormalConditionType = int.Parse(getDatas[count++].ToString());
-			AbsoluteValue = float.Parse(getDatas[count++].ToString());
-			RelativeValue = float.Parse(getDatas[count++].ToString());
-			DelayTime = float.Parse(getDatas[count++].ToString());
+			AbsoluteValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			RelativeValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			DelayTime = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			IndexValue = long.Parse(getDatas[count++].ToString());
 			// StringValue is the only unparsed column here; a blank cell becomes an empty string,
 			// not null.
 			StringValue = getDatas[count++].ToString();
-			Value3 = float.Parse(getDatas[count++].ToString());
-			Value4 = float.Parse(getDatas[count++].ToString());
-			Chance = float.Parse(getDatas[count++].ToString());
+			Value3 = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Value4 = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Chance = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			// Value1 and Value2 are ints read after the float Value3, Value4 and Chance, so sheet
 			// order differs from the numbering.
 			Value1 = int.Parse(getDatas[count++].ToString());
 			Value2 = int.Parse(getDatas[count++].ToString());
-			Duration = float.Parse(getDatas[count++].ToString());
-			SkillIntensionAbsoluteValue = float.Parse(getDatas[count++].ToString());
-			SkillIntentionRelativeValue = float.Parse(getDatas[count++].ToString());
-			SkillIntentionDelayTime = float.Parse(getDatas[count++].ToString());
-			SkillIntensionValue3 = float.Parse(getDatas[count++].ToString());
-			SkillIntensionValue4 = float.Parse(getDatas[count++].ToString());
-			SkillLevelUPAbsoluteValue = float.Parse(getDatas[count++].ToString());
-			SkillLevelUpRelativeValue = float.Parse(getDatas[count++].ToString());
-			SkillLevelUpDelayTime = float.Parse(getDatas[count++].ToString());
-			SkillLevelUpAddChanceValue = float.Parse(getDatas[count++].ToString());
+			Duration = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillIntensionAbsoluteValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillIntentionRelativeValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillIntentionDelayTime = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillIntensionValue3 = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillIntensionValue4 = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillLevelUPAbsoluteValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillLevelUpRelativeValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillLevelUpDelayTime = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillLevelUpAddChanceValue = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			DescriptionID = long.Parse(getDatas[count++].ToString());
 			return true;
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Effect group row of 49 positional cells. It holds three sets of five effect references
@@ -147,9 +148,9 @@ public struct EFFECT_GROUPS : iDataBase
 			Eternal04 = long.Parse(getDatas[count++].ToString());
 			Eternal05 = long.Parse(getDatas[count++].ToString());
 			IsClearAtDeath = int.Parse(getDatas[count++].ToString());
-			Duration = float.Parse(getDatas[count++].ToString());
-			IntensionAddDuration = float.Parse(getDatas[count++].ToString());
-			SkillLevelUpAddDuration = float.Parse(getDatas[count++].ToString());
+			Duration = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			IntensionAddDuration = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			SkillLevelUpAddDuration = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			OverwriteLevelSkillID = long.Parse(getDatas[count++].ToString());
 			MatchingOverwriteLevelSkillClassType = int.Parse(getDatas[count++].ToString());
 			IsUseBubble = int.Parse(getDatas[count++].ToString());
@@ -162,10 +163,10 @@ public struct EFFECT_GROUPS : iDataBase
 			InstantlyFX = getDatas[count++].ToString();
 			MaintainFX = getDatas[count++].ToString();
 			MaintainEndFX = getDatas[count++].ToString();
-			FXScale = float.Parse(getDatas[count++].ToString());
+			FXScale = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			UseFXScaleFactor = int.Parse(getDatas[count++].ToString());
 			MaintainFXAttachName = getDatas[count++].ToString();
-			MaintainFXAttachPos = float.Parse(getDatas[count++].ToString());
+			MaintainFXAttachPos = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			MaintainFXParentNodeName = getDatas[count++].ToString();
 			// Name, Description and RuneName are long references, not text, even though their
 			// names suggest strings.
@@ -178,7 +179,7 @@ public struct EFFECT_GROUPS : iDataBase
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Formula constant row of one ID and eight floats. Max and Min are stored as read, and their order
@@ -36,21 +37,21 @@ public struct FORMULAR_CONSTANT : iDataBase
 		try
 		{
 			ID = long.Parse(getDatas[count++].ToString());
-			Value1Multiplier = float.Parse(getDatas[count++].ToString());
-			Value2Multiplier = float.Parse(getDatas[count++].ToString());
-			Value1Base = float.Parse(getDatas[count++].ToString());
-			Value2Base = float.Parse(getDatas[count++].ToString());
-			Multiplier = float.Parse(getDatas[count++].ToString());
-			Yaxis = float.Parse(getDatas[count++].ToString());
+			Value1Multiplier = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Value2Multiplier = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Value1Base = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Value2Base = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Multiplier = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Yaxis = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			// Max precedes Min in the column order, so swapping them in the sheet silently inverts
 			// the bounds.
-			Max = float.Parse(getDatas[count++].ToString());
-			Min = float.Parse(getDatas[count++].ToString());
+			Max = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
+			Min = float.Parse(getDatas[count++].ToString(), CultureInfo.InvariantCulture);
 			return true;
 		}
 		catch(Exception Error)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[count - 1] + Error);
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && count > 0 && count <= getDatas.Length ? getDatas[count - 1] : null) + Error);
 		}
 		return false;
 	}

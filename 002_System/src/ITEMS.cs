@@ -141,7 +141,7 @@ public struct ITEMS : iDataBase
         {
             // A null cell concatenates as nothing, so the message then ends with only the
             // exception.
-            Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[baseNum - 1] + exception);
+            Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && baseNum > 0 && baseNum <= getDatas.Length ? getDatas[baseNum - 1] : null) + exception);
         }
         return false;
     }

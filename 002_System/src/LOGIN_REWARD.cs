@@ -64,7 +64,7 @@ public struct LOGIN_REWARD : iDataBase
         }
         catch (Exception exception)
         {
-            Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[baseNum - 1] + exception);
+            Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && baseNum > 0 && baseNum <= getDatas.Length ? getDatas[baseNum - 1] : null) + exception);
         }
         return false;
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 
 /// <summary>
 /// One row of the minion table. It mixes int, long and float columns, and each is read by position.
@@ -136,45 +137,45 @@ public struct MINION : iDataBase
             this.DEX = int.Parse(getDatas[baseNum++].ToString());
             this.INT = int.Parse(getDatas[baseNum++].ToString());
             this.MaxHp = int.Parse(getDatas[baseNum++].ToString());
-            // float.Parse follows the current culture. Under a culture that uses a comma as the
-            // decimal separator, a cell such as "1.5" fails or is read differently.
-            this.MaxHPMultiplier = float.Parse(getDatas[baseNum++].ToString());
-            this.BaseDamageAbsorbRate = float.Parse(getDatas[baseNum++].ToString());
-            this.BaseMagicDamageAbsorbRate = float.Parse(getDatas[baseNum++].ToString());
-            this.HpRegen = float.Parse(getDatas[baseNum++].ToString());
+            // float.Parse uses the invariant culture. Under a culture that uses a comma as the
+            // decimal separator, a cell such as "1.5" still reads as one and a half.
+            this.MaxHPMultiplier = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.BaseDamageAbsorbRate = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.BaseMagicDamageAbsorbRate = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.HpRegen = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             // Integer columns reject a decimal cell such as "10.0", so the sheet must hold whole
             // numbers here.
             this.AttackDamage = int.Parse(getDatas[baseNum++].ToString());
             this.DeathDamage = int.Parse(getDatas[baseNum++].ToString());
             this.DeathDamageArea = int.Parse(getDatas[baseNum++].ToString());
-            this.AttackSpeed = float.Parse(getDatas[baseNum++].ToString());
-            this.AttackDelay = float.Parse(getDatas[baseNum++].ToString());
-            this.Penetration = float.Parse(getDatas[baseNum++].ToString());
-            this.CriticalChance = float.Parse(getDatas[baseNum++].ToString());
-            this.CriticalDamage = float.Parse(getDatas[baseNum++].ToString());
-            this.Defence = float.Parse(getDatas[baseNum++].ToString());
-            this.MainAbilityMultiplier = float.Parse(getDatas[baseNum++].ToString());
+            this.AttackSpeed = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.AttackDelay = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.Penetration = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.CriticalChance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.CriticalDamage = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.Defence = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MainAbilityMultiplier = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.IsPush = int.Parse(getDatas[baseNum++].ToString());
-            this.Weight = float.Parse(getDatas[baseNum++].ToString());
-            this.MoveSpeed = float.Parse(getDatas[baseNum++].ToString());
-            this.AniMoveSpeed = float.Parse(getDatas[baseNum++].ToString());
-            this.Sight = float.Parse(getDatas[baseNum++].ToString());
-            this.ApproachDistance = float.Parse(getDatas[baseNum++].ToString());
-            this.ChaseDistance = float.Parse(getDatas[baseNum++].ToString());
+            this.Weight = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MoveSpeed = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.AniMoveSpeed = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.Sight = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.ApproachDistance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.ChaseDistance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.BasicAttack1SkillID = long.Parse(getDatas[baseNum++].ToString());
             this.BasicAttack2SkillID = long.Parse(getDatas[baseNum++].ToString());
             this.UseSkillType = int.Parse(getDatas[baseNum++].ToString());
-            this.UseSkillValue = float.Parse(getDatas[baseNum++].ToString());
+            this.UseSkillValue = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             // Skill IDs and chances alternate in pairs, and a change to one pair must keep that
             // alternation.
             this.UseSkill1Id = long.Parse(getDatas[baseNum++].ToString());
-            this.UseSkill1Chance = float.Parse(getDatas[baseNum++].ToString());
+            this.UseSkill1Chance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.UseSkill2Id = long.Parse(getDatas[baseNum++].ToString());
-            this.UseSkill2Chance = float.Parse(getDatas[baseNum++].ToString());
+            this.UseSkill2Chance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.UseSkill3Id = long.Parse(getDatas[baseNum++].ToString());
-            this.UseSkill3Chance = float.Parse(getDatas[baseNum++].ToString());
+            this.UseSkill3Chance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.UseSkill4Id = long.Parse(getDatas[baseNum++].ToString());
-            this.UseSkill4Chance = float.Parse(getDatas[baseNum++].ToString());
+            this.UseSkill4Chance = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             this.DeadHitExp = int.Parse(getDatas[baseNum++].ToString());
             this.SellPrice = int.Parse(getDatas[baseNum++].ToString());
             this.SlotNumber = int.Parse(getDatas[baseNum++].ToString());
@@ -188,7 +189,7 @@ public struct MINION : iDataBase
         }
         catch (Exception exception)
         {
-            Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[baseNum - 1] + exception);
+            Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && baseNum > 0 && baseNum <= getDatas.Length ? getDatas[baseNum - 1] : null) + exception);
         }
         return false;
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 
 /// <summary>
 /// One row of the minion level-up table. It holds per-class stat bonuses and a gold cost for each
@@ -71,18 +72,18 @@ public struct MINION_LEVELUP : iDataBase
             this.NeedSameMinionNum = int.Parse(getDatas[baseNum++].ToString());
             // The bonus columns run Warrior, Ranger, then Mage, each in STR, DEX, INT, CON order.
             // Note that this is not the STR, CON, DEX, INT order used in MINION.
-            this.WarriorBonusSTR = float.Parse(getDatas[baseNum++].ToString());
-            this.WarriorBonusDEX = float.Parse(getDatas[baseNum++].ToString());
-            this.WarriorBonusINT = float.Parse(getDatas[baseNum++].ToString());
-            this.WarriorBonusCON = float.Parse(getDatas[baseNum++].ToString());
-            this.RangerBonusSTR = float.Parse(getDatas[baseNum++].ToString());
-            this.RangerBonusDEX = float.Parse(getDatas[baseNum++].ToString());
-            this.RangerBonusINT = float.Parse(getDatas[baseNum++].ToString());
-            this.RangerBonusCON = float.Parse(getDatas[baseNum++].ToString());
-            this.MageBonusSTR = float.Parse(getDatas[baseNum++].ToString());
-            this.MageBonusDEX = float.Parse(getDatas[baseNum++].ToString());
-            this.MageBonusINT = float.Parse(getDatas[baseNum++].ToString());
-            this.MageBonusCON = float.Parse(getDatas[baseNum++].ToString());
+            this.WarriorBonusSTR = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.WarriorBonusDEX = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.WarriorBonusINT = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.WarriorBonusCON = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.RangerBonusSTR = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.RangerBonusDEX = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.RangerBonusINT = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.RangerBonusCON = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MageBonusSTR = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MageBonusDEX = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MageBonusINT = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
+            this.MageBonusCON = float.Parse(getDatas[baseNum++].ToString(), CultureInfo.InvariantCulture);
             // Gold costs run from grade D up to S. The sheet's columns must follow the same order.
             this.GoldReqForLevelupD = int.Parse(getDatas[baseNum++].ToString());
             this.GoldReqForLevelupC = int.Parse(getDatas[baseNum++].ToString());
@@ -93,7 +94,7 @@ public struct MINION_LEVELUP : iDataBase
         }
         catch (Exception exception)
         {
-            Console.WriteLine(" [ERROR!! Check This Value] ==> " + getDatas[baseNum - 1] + exception);
+            Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && baseNum > 0 && baseNum <= getDatas.Length ? getDatas[baseNum - 1] : null) + exception);
         }
         return false;
     }

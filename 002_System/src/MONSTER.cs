@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Row of monster stats loaded from the monster table. FromObject reads columns strictly by
 /// position, so the field order here, in the constructor and in FromObject must follow the table's
@@ -108,9 +110,8 @@ public struct MONSTER : iDataBase
 
 	/// <summary>
 	/// Fills the fields from one table row, one column per field in declaration order, 42 columns
-	/// in all. It returns true only when every column parses. Numbers are parsed with the current
-	/// thread culture, so a decimal such as "1.5" can fail or be misread where the culture uses a
-	/// comma separator. On failure the fields assigned before the bad column keep their new values,
+	/// in all. It returns true only when every column parses. Decimals such as "1.5" are parsed with
+	/// the invariant culture, so they read the same where the culture uses a comma separator. On failure the fields assigned before the bad column keep their new values,
 	/// so a false result leaves the struct partly updated. Callers should discard it rather than
 	/// use it.
 	/// </summary>
@@ -129,21 +130,21 @@ public struct MONSTER : iDataBase
 			MonsterType								= int.Parse(getDatas[i++].ToString());	//MonsterType		
 			Level									= int.Parse(getDatas[i++].ToString());	//레벨		
 			MaxHp									= int.Parse(getDatas[i++].ToString());	//최대HP		
-			HpRegen									= float.Parse(getDatas[i++].ToString());	//HP재생량		
+			HpRegen									= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//HP재생량		
 			AttackDamage							= int.Parse(getDatas[i++].ToString());	//공격력		
-			AttackSpeed								= float.Parse(getDatas[i++].ToString());	//공격속도		
-			AttackDelay								= float.Parse(getDatas[i++].ToString());	//공격딜레이		
-			Penetration								= float.Parse(getDatas[i++].ToString());	//관통도		
-			CriticalChance							= float.Parse(getDatas[i++].ToString());	//치명타확률		
-			CriticalDamage							= float.Parse(getDatas[i++].ToString());	//치명타효과		
-			Defence									= float.Parse(getDatas[i++].ToString());	//방어력		
+			AttackSpeed								= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//공격속도		
+			AttackDelay								= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//공격딜레이		
+			Penetration								= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//관통도		
+			CriticalChance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//치명타확률		
+			CriticalDamage							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//치명타효과		
+			Defence									= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//방어력		
 			IsPush									= int.Parse(getDatas[i++].ToString());	//지역밀림		
-			MoveSpeed								= float.Parse(getDatas[i++].ToString());	//이동속도		
-			AniMoveSpeed							= float.Parse(getDatas[i++].ToString());	//이동속도에 따른 애니메이션 Rate		
-			Weight									= float.Parse(getDatas[i++].ToString());	//무게		
-			Sight									= float.Parse(getDatas[i++].ToString());	//시야		
-			ApproachDistance						= float.Parse(getDatas[i++].ToString());	//접근거리		
-			ChaseDistance							= float.Parse(getDatas[i++].ToString());	//추격거리		
+			MoveSpeed								= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//이동속도		
+			AniMoveSpeed							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//이동속도에 따른 애니메이션 Rate		
+			Weight									= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//무게		
+			Sight									= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//시야		
+			ApproachDistance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//접근거리		
+			ChaseDistance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//추격거리		
 			MaxBullet								= int.Parse(getDatas[i++].ToString());	//PetBullet_Max_count		
 			GiveSuperMinionPoint					= int.Parse(getDatas[i++].ToString());	//GiveSuperMinionPoint		
 			DividingNumberOfBossGauge				= int.Parse(getDatas[i++].ToString());	//보스게이지분할수		
@@ -152,15 +153,15 @@ public struct MONSTER : iDataBase
 			BasicAttack2SkillID						= long.Parse(getDatas[i++].ToString());	////기본공격2_스킬ID		
 																							 
 			UseSkillType							= int.Parse(getDatas[i++].ToString());	////UseSkillType		
-			UseSkillValue							= float.Parse(getDatas[i++].ToString());	////스킬사용기준값		
+			UseSkillValue							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	////스킬사용기준값		
 			UseSkill1Id								= long.Parse(getDatas[i++].ToString());	////공격1_스킬ID		
-			UseSkill1Chance							= float.Parse(getDatas[i++].ToString());	////공격1_발동확률		
+			UseSkill1Chance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	////공격1_발동확률		
 			UseSkill2Id								= long.Parse(getDatas[i++].ToString());	////공격2_스킬ID		
-			UseSkill2Chance							= float.Parse(getDatas[i++].ToString());	////공격2_발동확률			
+			UseSkill2Chance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	////공격2_발동확률			
 			UseSkill3Id								= long.Parse(getDatas[i++].ToString());	////공격3_스킬ID		
-			UseSkill3Chance							= float.Parse(getDatas[i++].ToString());	////공격3_발동확률		
+			UseSkill3Chance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	////공격3_발동확률		
 			UseSkill4Id								= long.Parse(getDatas[i++].ToString());	////공격4_스킬ID		
-			UseSkill4Chance							= float.Parse(getDatas[i++].ToString());	////공격4_발동확률			
+			UseSkill4Chance							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	////공격4_발동확률			
 																							 
 			DeadHitExp								= int.Parse(getDatas[i++].ToString());	//사망시_경험치		
 			DeadEffectGroup1ID						= long.Parse(getDatas[i++].ToString());	//사망시_이펙트그룹1		
@@ -177,9 +178,9 @@ public struct MONSTER : iDataBase
 		}
 		catch (System.Exception ex)
 		{
-			// Stepping i back by one prints the value whose parse threw. For example, a bad Level
-			// throws with i at 3, and --i shows column 2.
-			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + getDatas[--i] + ex);
+			// One before i is the value whose parse threw. For example, a bad Level throws with i
+			// at 3, and column 2 is shown.
+			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + (getDatas != null && i > 0 && i <= getDatas.Length ? getDatas[i - 1] : null) + ex);
 		}
 		return false;
 	}

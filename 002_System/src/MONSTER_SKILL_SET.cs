@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// One row of the monster skill-check table: a check interval followed by seven check slots. Each
 /// slot has seven columns in a fixed order: type, value, skill ID, comboset ID, chance, priority
@@ -135,57 +137,57 @@ public struct MONSTER_SKILL_SET : iDataBase
 		// later slot.
 		try
 		{
-			// Parsing uses the current thread culture. Chance and value columns written as "0.5"
-			// depend on a culture that uses a dot as its decimal separator.
+			// Floats are parsed with the invariant culture, so chance and value columns written as
+			// "0.5" read the same under any thread culture.
 			ID										= long.Parse(getDatas[i++].ToString());	//ID		
-			SkillCheckInterval						= float.Parse(getDatas[i++].ToString());	//SkillCheckInterval		
+			SkillCheckInterval						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//SkillCheckInterval		
 			CheckType1								= int.Parse(getDatas[i++].ToString());	//CheckType1		
-			CheckType1Value							= float.Parse(getDatas[i++].ToString());	//CheckType1Value		
+			CheckType1Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType1Value		
 			CheckType1SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType1SkillID		
 			CheckType1CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType1CombosetID		
-			CheckType1Chance						= float.Parse(getDatas[i++].ToString());	//CheckType1Chance		
+			CheckType1Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType1Chance		
 			CheckType1Priority						= int.Parse(getDatas[i++].ToString());	//CheckType1Priority		
 			CheckType1SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType1SkillCancelType		
 			CheckType2								= int.Parse(getDatas[i++].ToString());	//CheckType2		
-			CheckType2Value							= float.Parse(getDatas[i++].ToString());	//CheckType2Value		
+			CheckType2Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType2Value		
 			CheckType2SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType2SkillID		
 			CheckType2CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType2CombosetID		
-			CheckType2Chance						= float.Parse(getDatas[i++].ToString());	//CheckType2Chance		
+			CheckType2Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType2Chance		
 			CheckType2Priority						= int.Parse(getDatas[i++].ToString());	//CheckType2Priority		
 			CheckType2SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType2SkillCancelType		
 			CheckType3								= int.Parse(getDatas[i++].ToString());	//CheckType3		
-			CheckType3Value							= float.Parse(getDatas[i++].ToString());	//CheckType3Value		
+			CheckType3Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType3Value		
 			CheckType3SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType3SkillID		
 			CheckType3CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType3CombosetID		
-			CheckType3Chance						= float.Parse(getDatas[i++].ToString());	//CheckType3Chance		
+			CheckType3Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType3Chance		
 			CheckType3Priority						= int.Parse(getDatas[i++].ToString());	//CheckType3Priority		
 			CheckType3SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType3SkillCancelType		
 			CheckType4								= int.Parse(getDatas[i++].ToString());	//CheckType4		
-			CheckType4Value							= float.Parse(getDatas[i++].ToString());	//CheckType4Value		
+			CheckType4Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType4Value		
 			CheckType4SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType4SkillID		
 			CheckType4CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType4CombosetID		
-			CheckType4Chance						= float.Parse(getDatas[i++].ToString());	//CheckType4Chance		
+			CheckType4Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType4Chance		
 			CheckType4Priority						= int.Parse(getDatas[i++].ToString());	//CheckType4Priority		
 			CheckType4SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType4SkillCancelType		
 			CheckType5								= int.Parse(getDatas[i++].ToString());	//CheckType5		
-			CheckType5Value							= float.Parse(getDatas[i++].ToString());	//CheckType5Value		
+			CheckType5Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType5Value		
 			CheckType5SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType5SkillID		
 			CheckType5CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType5CombosetID		
-			CheckType5Chance						= float.Parse(getDatas[i++].ToString());	//CheckType5Chance		
+			CheckType5Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType5Chance		
 			CheckType5Priority						= int.Parse(getDatas[i++].ToString());	//CheckType5Priority		
 			CheckType5SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType5SkillCancelType		
 			CheckType6								= int.Parse(getDatas[i++].ToString());	//CheckType6		
-			CheckType6Value							= float.Parse(getDatas[i++].ToString());	//CheckType6Value		
+			CheckType6Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType6Value		
 			CheckType6SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType6SkillID		
 			CheckType6CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType6CombosetID		
-			CheckType6Chance						= float.Parse(getDatas[i++].ToString());	//CheckType6Chance		
+			CheckType6Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType6Chance		
 			CheckType6Priority						= int.Parse(getDatas[i++].ToString());	//CheckType6Priority		
 			CheckType6SkillCancelType				= int.Parse(getDatas[i++].ToString());	//CheckType6SkillCancelType		
 			CheckType7								= int.Parse(getDatas[i++].ToString());	//CheckType7		
-			CheckType7Value							= float.Parse(getDatas[i++].ToString());	//CheckType7Value		
+			CheckType7Value							= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType7Value		
 			CheckType7SkillID						= long.Parse(getDatas[i++].ToString());	//CheckType7SkillID		
 			CheckType7CombosetID					= long.Parse(getDatas[i++].ToString());	//CheckType7CombosetID		
-			CheckType7Chance						= float.Parse(getDatas[i++].ToString());	//CheckType7Chance		
+			CheckType7Chance						= float.Parse(getDatas[i++].ToString(), CultureInfo.InvariantCulture);	//CheckType7Chance		
 			CheckType7Priority						= int.Parse(getDatas[i++].ToString());	//CheckType7Priority		
 			// If the row fails partway, the slots read before the failure keep their new values
 			// and the later slots keep their old ones. The struct is then a mix of two rows, so it
@@ -198,7 +200,7 @@ public struct MONSTER_SKILL_SET : iDataBase
 		{
 			// Prints the value at the failing index together with the exception, so the bad cell
 			// can be found in the table.
-			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + getDatas[--i] + ex);
+			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + (getDatas != null && i > 0 && i <= getDatas.Length ? getDatas[i - 1] : null) + ex);
 		}
 		return false;
 	}

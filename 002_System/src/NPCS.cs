@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Row of the NPC table. Like the other rows, columns map to fields purely by position, so the
 /// table order and the FromObject order must match.
@@ -107,12 +109,12 @@ public struct NPCS : iDataBase
 			// content, but a null cell throws a NullReferenceException and is caught like a parse
 			// error.
 			BehaviorTree		    =            getDatas[i++].ToString() ;				
-			TargetKeepDuration	    = float.Parse (getDatas[i++].ToString());	
+			TargetKeepDuration	    = float.Parse (getDatas[i++].ToString(), CultureInfo.InvariantCulture);	
 			AIGeneralID			    = long.Parse(getDatas[i++].ToString());				
 			IsFixedRute			    = int.Parse (getDatas[i++].ToString());					
 			TargetPrioritizeID	    = long.Parse(getDatas[i++].ToString());				
 			UseAddScoreTargetting   = int.Parse (getDatas[i++].ToString());		
-			Scale				    = float.Parse (getDatas[i++].ToString());					
+			Scale				    = float.Parse (getDatas[i++].ToString(), CultureInfo.InvariantCulture);					
 			// Icon through DestroyFX are four consecutive string columns. Swapping two of them
 			// loads without error but with the wrong values, because nothing checks their content.
 			Icon				    =               getDatas[i++].ToString() ;					
@@ -127,7 +129,7 @@ public struct NPCS : iDataBase
 			MissonCheckType		    = int.Parse (getDatas[i++].ToString());		
 			NextGrowthNpcID		    = long.Parse(getDatas[i++].ToString());				
 			CollectionListID	    = long.Parse(getDatas[i++].ToString());				
-			SpawnDelay			    = float.Parse (getDatas[i++].ToString());		
+			SpawnDelay			    = float.Parse (getDatas[i++].ToString(), CultureInfo.InvariantCulture);		
 			SpawnNum			    = int.Parse (getDatas[i++].ToString());				
 			PSIValue			    = int.Parse (getDatas[i++].ToString());					
 			// Integer columns such as this reject fractional text like "1.0" with a
@@ -142,9 +144,9 @@ public struct NPCS : iDataBase
 		}
 		catch (System.Exception ex)
 		{
-			// i was already advanced past the failing column, so --i selects the value that caused
-			// the exception.
-			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + getDatas[--i] + ex);
+			// i was already advanced past the failing column, so i - 1 selects the value that
+			// caused the exception.
+			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + (getDatas != null && i > 0 && i <= getDatas.Length ? getDatas[i - 1] : null) + ex);
 		}
 		return false;
 	}

@@ -97,7 +97,7 @@ public struct OPTION_RULE : iDataBase
 		{
 			// Shows the value at the failing column, which sits one before the already-advanced
 			// index.
-			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + getDatas[--i] + ex);
+			System.Console.WriteLine(" [ERROR!! Check This Value] ==> "  + (getDatas != null && i > 0 && i <= getDatas.Length ? getDatas[i - 1] : null) + ex);
 		}
 		return false;
 	}

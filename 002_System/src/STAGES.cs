@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Thirty values per row, read in declaration order; adding, removing or reordering a field shifts
 /// every value after it.
@@ -86,19 +88,19 @@ public struct STAGES : iDataBase
 			Name = long.Parse( getDatas[idx++].ToString() );		//  Name ==> __Name__
 			Description = long.Parse( getDatas[idx++].ToString() );		//  Description ==> __Description__
 			Index = int.Parse( getDatas[idx++].ToString() );		//  Index ==> __Index__
-			// float.Parse uses the current culture, so a value like "1.5" may fail or read
-			// differently where the decimal separator is a comma.
-			TimeLimit = float.Parse( getDatas[idx++].ToString() );		//  TimeLimit ==> __TimeLimit__
+			// float.Parse uses the invariant culture, so a value like "1.5" reads the same where the
+			// decimal separator is a comma.
+			TimeLimit = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  TimeLimit ==> __TimeLimit__
 			ChapterId = long.Parse( getDatas[idx++].ToString() );		//  ChapterId ==> __ChapterId__
 			UnlockStageID = long.Parse( getDatas[idx++].ToString() );		//  UnlockStageID ==> __UnlockStageID__
 			// Text fields are taken as they stand with no parse, so they never fail on format; an
 			// empty cell gives an empty string, not null.
 			SceneName = getDatas[idx++].ToString();		//  SceneName ==> __SceneName__
-			StandbyTime = float.Parse( getDatas[idx++].ToString() );		//  StandbyTime ==> __StandbyTime__
-			FirstMinionSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  FirstMinionSpawnTime ==> __FirstMinionSpawnTime__
-			MinionReSpawnCoolTime = float.Parse( getDatas[idx++].ToString() );		//  MinionReSpawnCoolTime ==> __MinionReSpawnCoolTime__
-			MapSizeLength = float.Parse( getDatas[idx++].ToString() );		//  MapSizeLength ==> __MapSizeLength__
-			MapSizeWidth = float.Parse( getDatas[idx++].ToString() );		//  MapSizeWidth ==> __MapSizeWidth__
+			StandbyTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  StandbyTime ==> __StandbyTime__
+			FirstMinionSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  FirstMinionSpawnTime ==> __FirstMinionSpawnTime__
+			MinionReSpawnCoolTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  MinionReSpawnCoolTime ==> __MinionReSpawnCoolTime__
+			MapSizeLength = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  MapSizeLength ==> __MapSizeLength__
+			MapSizeWidth = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  MapSizeWidth ==> __MapSizeWidth__
 			// A value that failed here would leave SceneName and all fields before it already set.
 			MiniMapName = getDatas[idx++].ToString();		//  MiniMapName ==> __MiniMapName__
 			MainMissionID = long.Parse( getDatas[idx++].ToString() );		//  MainMissionID ==> __MainMissionID__
@@ -109,12 +111,12 @@ public struct STAGES : iDataBase
 			HiddenMission1ID = long.Parse( getDatas[idx++].ToString() );		//  HiddenMission1ID ==> __HiddenMission1ID__
 			HiddenMission2ID = long.Parse( getDatas[idx++].ToString() );		//  HiddenMission2ID ==> __HiddenMission2ID__
 			RewardID = long.Parse( getDatas[idx++].ToString() );		//  RewardID ==> __RewardID__
-			RecommendDPS = float.Parse( getDatas[idx++].ToString() );		//  RecommendDPS ==> __RecommendDPS__
-			RecommendViability = float.Parse( getDatas[idx++].ToString() );		//  RecommendViability ==> __RecommendViability__
+			RecommendDPS = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  RecommendDPS ==> __RecommendDPS__
+			RecommendViability = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  RecommendViability ==> __RecommendViability__
 			DifficultyValue = int.Parse( getDatas[idx++].ToString() );		//  DifficultyValue ==> __DifficultyValue__
 			FieldItem1ID = long.Parse( getDatas[idx++].ToString() );		//  FieldItem1ID ==> __FieldItem1ID__
 			FieldItem1DropChance = int.Parse( getDatas[idx++].ToString() );		//  FieldItem1DropChance ==> __FieldItem1DropChance__
-			FieldItem1DisappearTime = float.Parse( getDatas[idx++].ToString() );		//  FieldItem1DisappearTime ==> __FieldItem1DisappearTime__
+			FieldItem1DisappearTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  FieldItem1DisappearTime ==> __FieldItem1DisappearTime__
 			OperaterBehaviorTree = getDatas[idx++].ToString();		//  OperaterBehaviorTree ==> __OperaterBehaviorTree__
 			EnergySubtraction = int.Parse( getDatas[idx++].ToString() );		//  EnergySubtraction ==> __EnergySubtraction__
 			return true;

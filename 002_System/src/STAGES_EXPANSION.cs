@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Spawn settings for one stage row; fifty-one values read by position, so one missing column
 /// shifts every later field and usually makes a later parse fail.
@@ -154,10 +156,10 @@ public struct STAGES_EXPANSION : iDataBase
 			// The trailing text in these comments is part of the column header, not extra data;
 			// one value is read per field.
 			BossSpawnNum = int.Parse( getDatas[idx++].ToString() );		//  BossSpawnNum USE being spawned by BossSpawnTime ==> __BossSpawnNum USE being spawned by BossSpawnTime__
-			BossSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  BossSpawnTime ==> __BossSpawnTime__
+			BossSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  BossSpawnTime ==> __BossSpawnTime__
 			FinalBossID = long.Parse( getDatas[idx++].ToString() );		//  FinalBossID ==> __FinalBossID__
 			FinalBossSpawnNum = int.Parse( getDatas[idx++].ToString() );		//  FinalBossSpawnNum USE being spawned by FinalBossSpawnTime ==> __FinalBossSpawnNum USE being spawned by FinalBossSpawnTime__
-			FinalBossSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  FinalBossSpawnTime ==> __FinalBossSpawnTime__
+			FinalBossSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  FinalBossSpawnTime ==> __FinalBossSpawnTime__
 			DefenseTowerID = long.Parse( getDatas[idx++].ToString() );		//  DefenseTowerID ==> __DefenseTowerID__
 			CoreTowerID = long.Parse( getDatas[idx++].ToString() );		//  CoreTowerID ==> __CoreTowerID__
 			WallID = long.Parse( getDatas[idx++].ToString() );		//  WallID ==> __WallID__
@@ -173,27 +175,27 @@ public struct STAGES_EXPANSION : iDataBase
 			Totem2Respawn = int.Parse( getDatas[idx++].ToString() );		//  Totem2Respawn ==> __Totem2Respawn__
 			Totem2SpawnNum = int.Parse( getDatas[idx++].ToString() );		//  Totem2SpawnNum USE being spawned by Totem02SpawnTime ==> __Totem2SpawnNum USE being spawned by Totem02SpawnTime__
 			NeutralTowerID = long.Parse( getDatas[idx++].ToString() );		//  NeutralTowerID ==> __NeutralTowerID__
-			NeutralTowerUnbeatableTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralTowerUnbeatableTime ==> __NeutralTowerUnbeatableTime__
-			NeutralTowerFirstSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralTowerFirstSpawnTime ==> __NeutralTowerFirstSpawnTime__
-			NeutralTowerReSpawnCoolTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralTowerReSpawnCoolTime ==> __NeutralTowerReSpawnCoolTime__
-			// Parsed with the current culture like every float here, so decimal separators must
-			// match the machine's locale.
-			NeutralTowerReSpawnMaxCount = float.Parse( getDatas[idx++].ToString() );		//  NeutralTowerReSpawnMaxCount ==> __NeutralTowerReSpawnMaxCount__
+			NeutralTowerUnbeatableTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralTowerUnbeatableTime ==> __NeutralTowerUnbeatableTime__
+			NeutralTowerFirstSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralTowerFirstSpawnTime ==> __NeutralTowerFirstSpawnTime__
+			NeutralTowerReSpawnCoolTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralTowerReSpawnCoolTime ==> __NeutralTowerReSpawnCoolTime__
+			// Parsed with the invariant culture like every float here, so decimals take a point
+			// on any machine.
+			NeutralTowerReSpawnMaxCount = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralTowerReSpawnMaxCount ==> __NeutralTowerReSpawnMaxCount__
 			NeutralMonserID = long.Parse( getDatas[idx++].ToString() );		//  NeutralMonserID ==> __NeutralMonserID__
 			NeutralMonsterSpawnNum = int.Parse( getDatas[idx++].ToString() );		//  NeutralMonsterSpawnNum USE being spawned by NeutralMonsterSpawnTime ==> __NeutralMonsterSpawnNum USE being spawned by NeutralMonsterSpawnTime__
-			NeutralMonsterSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonsterSpawnTime ==> __NeutralMonsterSpawnTime__
-			NeutralMonsterReSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonsterReSpawnTime ==> __NeutralMonsterReSpawnTime__
-			NeutralMonster1ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster1ReSpawnMaxCount ==> __NeutralMonster1ReSpawnMaxCount__
+			NeutralMonsterSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonsterSpawnTime ==> __NeutralMonsterSpawnTime__
+			NeutralMonsterReSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonsterReSpawnTime ==> __NeutralMonsterReSpawnTime__
+			NeutralMonster1ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster1ReSpawnMaxCount ==> __NeutralMonster1ReSpawnMaxCount__
 			NeutralMonster2ID = long.Parse( getDatas[idx++].ToString() );		//  NeutralMonster2ID ==> __NeutralMonster2ID__
 			NeutralMonster2SpawnNum = int.Parse( getDatas[idx++].ToString() );		//  NeutralMonster2SpawnNum USE being spawned by NeutralMonster2SpawnTime ==> __NeutralMonster2SpawnNum USE being spawned by NeutralMonster2SpawnTime__
-			NeutralMonster2SpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster2SpawnTime ==> __NeutralMonster2SpawnTime__
-			NeutralMonster2ReSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster2ReSpawnTime ==> __NeutralMonster2ReSpawnTime__
-			NeutralMonster2ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster2ReSpawnMaxCount ==> __NeutralMonster2ReSpawnMaxCount__
+			NeutralMonster2SpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster2SpawnTime ==> __NeutralMonster2SpawnTime__
+			NeutralMonster2ReSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster2ReSpawnTime ==> __NeutralMonster2ReSpawnTime__
+			NeutralMonster2ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster2ReSpawnMaxCount ==> __NeutralMonster2ReSpawnMaxCount__
 			NeutralMonster3ID = long.Parse( getDatas[idx++].ToString() );		//  NeutralMonster3ID ==> __NeutralMonster3ID__
 			NeutralMonster3SpawnNum = int.Parse( getDatas[idx++].ToString() );		//  NeutralMonster3SpawnNum USE being spawned by NeutralMonster3SpawnTime ==> __NeutralMonster3SpawnNum USE being spawned by NeutralMonster3SpawnTime__
-			NeutralMonster3SpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster3SpawnTime ==> __NeutralMonster3SpawnTime__
-			NeutralMonster3ReSpawnTime = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster3ReSpawnTime ==> __NeutralMonster3ReSpawnTime__
-			NeutralMonster3ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString() );		//  NeutralMonster3ReSpawnMaxCount ==> __NeutralMonster3ReSpawnMaxCount__
+			NeutralMonster3SpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster3SpawnTime ==> __NeutralMonster3SpawnTime__
+			NeutralMonster3ReSpawnTime = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster3ReSpawnTime ==> __NeutralMonster3ReSpawnTime__
+			NeutralMonster3ReSpawnMaxCount = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  NeutralMonster3ReSpawnMaxCount ==> __NeutralMonster3ReSpawnMaxCount__
 			// WellID is the last column; a row shorter than fifty-one values fails here or earlier
 			// with an IndexOutOfRangeException.
 			WellID = long.Parse( getDatas[idx++].ToString() );		//  WellID ==> __WellID__

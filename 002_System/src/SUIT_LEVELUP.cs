@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Level-up costs for one suit level, with a material count and gold cost for each grade D, C, B, A
 /// and S in that column order.
@@ -14,7 +16,7 @@ public struct SUIT_LEVELUP : iDataBase
 	/// </summary>
 	public int			SumExp;		// __SumExp__
 	/// <summary>
-	/// Stat gains are floats and are parsed with the current culture's number format.
+	/// Stat gains are floats and are parsed with the invariant culture's number format.
 	/// </summary>
 	public float			STR;		// __STR__
 	public float			DEX;		// __DEX__
@@ -73,10 +75,10 @@ public struct SUIT_LEVELUP : iDataBase
 			Level = int.Parse( getDatas[idx++].ToString() );		//  Level ==> __Level__
 			NeedExp = int.Parse( getDatas[idx++].ToString() );		//  NeedExp ==> __NeedExp__
 			SumExp = int.Parse( getDatas[idx++].ToString() );		//  SumExp ==> __SumExp__
-			STR = float.Parse( getDatas[idx++].ToString() );		//  STR ==> __STR__
-			DEX = float.Parse( getDatas[idx++].ToString() );		//  DEX ==> __DEX__
-			INT = float.Parse( getDatas[idx++].ToString() );		//  INT ==> __INT__
-			CON = float.Parse( getDatas[idx++].ToString() );		//  CON ==> __CON__
+			STR = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  STR ==> __STR__
+			DEX = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  DEX ==> __DEX__
+			INT = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  INT ==> __INT__
+			CON = float.Parse( getDatas[idx++].ToString(), CultureInfo.InvariantCulture );		//  CON ==> __CON__
 			BonusSkillPoint = int.Parse( getDatas[idx++].ToString() );		//  BonusSkillPoint ==> __BonusSkillPoint__
 			MaterialID = long.Parse( getDatas[idx++].ToString() );		//  MaterialID ==> __MaterialID__
 			MaterialNeedCountD = int.Parse( getDatas[idx++].ToString() );		//  MaterialNeedCountD ==> __MaterialNeedCountD__

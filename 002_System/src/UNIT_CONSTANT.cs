@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 [ Serializable ]
 public struct UNIT_CONSTANT : iDataBase
@@ -77,40 +78,40 @@ public struct UNIT_CONSTANT : iDataBase
 		{
 			ID                                = Int64.Parse(getDatas[iIndex++].ToString());
 			Class                             = Int32.Parse(getDatas[iIndex++].ToString());
-			BaseCriticalDamage                = float.Parse(getDatas[iIndex++].ToString());
-			BaseCriticalChance                = float.Parse(getDatas[iIndex++].ToString());
+			BaseCriticalDamage                = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BaseCriticalChance                = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			BaseMaxHP                         = Int32.Parse(getDatas[iIndex++].ToString());
-			MaxHPMultiplier                   = float.Parse(getDatas[iIndex++].ToString());
-			HPRegen                           = float.Parse(getDatas[iIndex++].ToString());
-			BaseDamageAbsorbRate              = float.Parse(getDatas[iIndex++].ToString());
-			BaseMagicDamageAbsorbRate         = float.Parse(getDatas[iIndex++].ToString());
-			BaseAttackSpeed                   = float.Parse(getDatas[iIndex++].ToString());
-			BasePenetration                   = float.Parse(getDatas[iIndex++].ToString());
-			PenetrationRateConstant           = float.Parse(getDatas[iIndex++].ToString());
+			MaxHPMultiplier                   = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			HPRegen                           = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BaseDamageAbsorbRate              = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BaseMagicDamageAbsorbRate         = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BaseAttackSpeed                   = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BasePenetration                   = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			PenetrationRateConstant           = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			StartSTR                          = Int32.Parse(getDatas[iIndex++].ToString());
 			StartCON                          = Int32.Parse(getDatas[iIndex++].ToString());
 			StartDEX                          = Int32.Parse(getDatas[iIndex++].ToString());
 			StartINT                          = Int32.Parse(getDatas[iIndex++].ToString());
-			BaseMoveSpeed                     = float.Parse(getDatas[iIndex++].ToString());
-			MainAbilityMultiplier             = float.Parse(getDatas[iIndex++].ToString());
+			BaseMoveSpeed                     = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			MainAbilityMultiplier             = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			MaxSkillExp                       = Int32.Parse(getDatas[iIndex++].ToString());
-			TransformTime                     = float.Parse(getDatas[iIndex++].ToString());
-			BaseAttactSight                   = float.Parse(getDatas[iIndex++].ToString());
+			TransformTime                     = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			BaseAttactSight                   = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			IsPush                            = Int32.Parse(getDatas[iIndex++].ToString());
-			Weight                            = float.Parse(getDatas[iIndex++].ToString());
-			AniMoveSpeed                      = float.Parse(getDatas[iIndex++].ToString());
-			ApproachDistance                  = float.Parse(getDatas[iIndex++].ToString());
-			ChaseDistance                     = float.Parse(getDatas[iIndex++].ToString());
+			Weight                            = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			AniMoveSpeed                      = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			ApproachDistance                  = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			ChaseDistance                     = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			BehaviorTree                      = getDatas[iIndex++].ToString();
 			Resource                          = getDatas[iIndex++].ToString();
-			Scale                             = float.Parse(getDatas[iIndex++].ToString());
-			MaxSkillIntensionDuration         = float.Parse(getDatas[iIndex++].ToString());
+			Scale                             = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			MaxSkillIntensionDuration         = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			Description                       = Int64.Parse(getDatas[iIndex++].ToString());
 			return true;
 		}
 		catch(Exception e)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
 		}
 		return false;
 	}

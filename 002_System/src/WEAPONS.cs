@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 [ Serializable ]
 public struct WEAPONS : iDataBase
@@ -41,10 +42,10 @@ public struct WEAPONS : iDataBase
 			Type                              = Int32.Parse(getDatas[iIndex++].ToString());
 			UseSuitType                       = Int32.Parse(getDatas[iIndex++].ToString());
 			StackCount                        = Int32.Parse(getDatas[iIndex++].ToString());
-			AttackSpeed                       = float.Parse(getDatas[iIndex++].ToString());
+			AttackSpeed                       = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			AttackDamage                      = Int32.Parse(getDatas[iIndex++].ToString());
-			AttackDelay                       = float.Parse(getDatas[iIndex++].ToString());
-			ApproachDistance                  = float.Parse(getDatas[iIndex++].ToString());
+			AttackDelay                       = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
+			ApproachDistance                  = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			AbilityOptionID                   = Int64.Parse(getDatas[iIndex++].ToString());
 			EquipHand                         = Int32.Parse(getDatas[iIndex++].ToString());
 			GradeFX                           = getDatas[iIndex++].ToString();
@@ -53,7 +54,7 @@ public struct WEAPONS : iDataBase
 		}
 		catch(Exception e)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
 		}
 		return false;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 [ Serializable ]
 public struct WEAPON_LEVELUP : iDataBase
@@ -49,7 +50,7 @@ public struct WEAPON_LEVELUP : iDataBase
 			Level                             = Int32.Parse(getDatas[iIndex++].ToString());
 			NeedExp                           = Int32.Parse(getDatas[iIndex++].ToString());
 			SumExp                            = Int32.Parse(getDatas[iIndex++].ToString());
-			GetAttackDamage                   = float.Parse(getDatas[iIndex++].ToString());
+			GetAttackDamage                   = float.Parse(getDatas[iIndex++].ToString(), CultureInfo.InvariantCulture);
 			MaterialID                        = Int64.Parse(getDatas[iIndex++].ToString());
 			MaterialNeedCountD                = Int32.Parse(getDatas[iIndex++].ToString());
 			GoldReqForLevelupD                = Int32.Parse(getDatas[iIndex++].ToString());
@@ -65,7 +66,7 @@ public struct WEAPON_LEVELUP : iDataBase
 		}
 		catch(Exception e)
 		{
-			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
+			Console.WriteLine(" [ERROR!! Check This Value] ==> " + (getDatas != null && iIndex - 1 < getDatas.Length ? getDatas[iIndex - 1] : null) + e.ToString());
 		}
 		return false;
 	}

@@ -49,13 +49,14 @@ namespace GameDataCommon
 			string strClassName = table.TableName.Replace("$", "");
 
 			string strFileName = strClassName + strExtension;
+			Stream fileStream = null;
 			
 			try
 			{
 				GameDataType eType =  GetGameDataType(strClassName);
 
 				string fileName = strFolderName + strFileName;
-				Stream fileStream = new FileStream(fileName, FileMode.Create);
+				fileStream = new FileStream(fileName, FileMode.Create);
 
 				BinaryFormatter formatter = new BinaryFormatter();
 
@@ -96,6 +97,8 @@ namespace GameDataCommon
 			}
 			catch (Exception e)
 			{
+				if (fileStream != null)
+					fileStream.Close();
 				throw new Exception(strClassName + " serializer error", e);
 			}
 		}
@@ -103,9 +106,10 @@ namespace GameDataCommon
 		// 각종 데이터 파일을 임포트한다.
 		public static void Import(string strFileName, out Dictionary<long,object> listData )
 		{	
+			Stream fileStream = null;
 			try
 			{
-				Stream fileStream = new FileStream(strFileName, FileMode.Open);
+				fileStream = new FileStream(strFileName, FileMode.Open);
 				BinaryFormatter formatter = new BinaryFormatter();
 				GameDataType eType = (GameDataType)formatter.Deserialize(fileStream);
 				listData = (Dictionary<long,object>)formatter.Deserialize(fileStream);		
@@ -113,6 +117,8 @@ namespace GameDataCommon
 			}
 			catch (Exception e)
 			{
+				if (fileStream != null)
+					fileStream.Close();
 				throw new Exception(strFileName + " deserializer error", e);
 			}
 		}

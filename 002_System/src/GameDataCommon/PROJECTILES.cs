@@ -1,6 +1,7 @@
 using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
+using System.Globalization;
 
 /****************************************
 * 클래스 명	: PROJECTILES
@@ -133,9 +134,9 @@ namespace GameDataCommon
 				CreationFX  = getDatas[iDataCount++].ToString();
 
 							
-				// float.Parse and int.Parse use the current culture and reject blank cells, so
+				// float.Parse and int.Parse reject blank cells, so
 				// every numeric column needs a value even when unused.
-				CreationDuration  = float.Parse(getDatas[iDataCount++].ToString());
+				CreationDuration  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				StartBone  = getDatas[iDataCount++].ToString();
@@ -153,16 +154,16 @@ namespace GameDataCommon
 				MoveFX  = getDatas[iDataCount++].ToString();
 
 							
-				CurveAngle  = float.Parse(getDatas[iDataCount++].ToString());
+				CurveAngle  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				Velocity  = float.Parse(getDatas[iDataCount++].ToString());
+				Velocity  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				RandomVelocity  = float.Parse(getDatas[iDataCount++].ToString());
+				RandomVelocity  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				Duration  = float.Parse(getDatas[iDataCount++].ToString());
+				Duration  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				TweenerType  = int.Parse(getDatas[iDataCount++].ToString());
@@ -180,7 +181,7 @@ namespace GameDataCommon
 				RandomAngle  = int.Parse(getDatas[iDataCount++].ToString());
 
 							
-				AngleOfFire  = float.Parse(getDatas[iDataCount++].ToString());
+				AngleOfFire  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				UsePhysics  = int.Parse(getDatas[iDataCount++].ToString());
@@ -189,37 +190,37 @@ namespace GameDataCommon
 				IsSpread  = int.Parse(getDatas[iDataCount++].ToString());
 
 							
-				SpreadRadius  = float.Parse(getDatas[iDataCount++].ToString());
+				SpreadRadius  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				SpreadAngle  = float.Parse(getDatas[iDataCount++].ToString());
+				SpreadAngle  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				SpreadProjectileNum  = int.Parse(getDatas[iDataCount++].ToString());
 
 							
-				ShootingDirectionAngle  = float.Parse(getDatas[iDataCount++].ToString());
+				ShootingDirectionAngle  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				DeltaDistance  = float.Parse(getDatas[iDataCount++].ToString());
+				DeltaDistance  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				DeltaDistanceAngle  = float.Parse(getDatas[iDataCount++].ToString());
+				DeltaDistanceAngle  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				CollisionType  = int.Parse(getDatas[iDataCount++].ToString());
 
 							
-				Radius  = float.Parse(getDatas[iDataCount++].ToString());
+				Radius  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				Width  = float.Parse(getDatas[iDataCount++].ToString());
+				Width  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				Length  = float.Parse(getDatas[iDataCount++].ToString());
+				Length  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				RotateAngle  = float.Parse(getDatas[iDataCount++].ToString());
+				RotateAngle  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				RandomDistance  = int.Parse(getDatas[iDataCount++].ToString());
@@ -231,16 +232,16 @@ namespace GameDataCommon
 				WarningFX  = getDatas[iDataCount++].ToString();
 
 							
-				RotationPeriodInFlight  = float.Parse(getDatas[iDataCount++].ToString());
+				RotationPeriodInFlight  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				RotationAngleInFlight  = float.Parse(getDatas[iDataCount++].ToString());
+				RotationAngleInFlight  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				AddVelocityPeriodInFlight  = float.Parse(getDatas[iDataCount++].ToString());
+				AddVelocityPeriodInFlight  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
-				AddVelocityInFlight  = float.Parse(getDatas[iDataCount++].ToString());
+				AddVelocityInFlight  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				// Effect IDs are parsed as long to match other tables' long IDs; a value beyond
@@ -263,7 +264,7 @@ namespace GameDataCommon
 				GenerateConditionType  = int.Parse(getDatas[iDataCount++].ToString());
 
 							
-				GenerateProjectileArtilleryDistance  = float.Parse(getDatas[iDataCount++].ToString());
+				GenerateProjectileArtilleryDistance  = float.Parse(getDatas[iDataCount++].ToString(), CultureInfo.InvariantCulture);
 
 							
 				// GenerateProjectileID is kept as text rather than parsed as a long, so it is

@@ -257,10 +257,9 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// idx still points at the failing cell, so that cell's value is printed; if the
-				// row was too short, this index throws again out of the catch, and a null cell
-				// prints as empty text.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// idx still points at the failing cell, so that cell's value is printed; a missing
+				// or null cell prints as empty text.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}

@@ -113,9 +113,8 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// Prints the cell at the failing index; a row shorter than 16 cells makes this
-				// index throw as well.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// Prints the cell at the failing index; a missing cell prints as null.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}

@@ -116,8 +116,8 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// Prints the failing cell; a short row throws again from here.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// Prints the failing cell; a missing cell prints as null.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}

@@ -67,8 +67,8 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// Prints the failing cell; fewer than 7 cells makes this index throw again.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// Prints the failing cell; a missing cell prints as null.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 
 // RUNES
@@ -82,9 +83,9 @@ namespace System
 				MainOptionID=			long.Parse(getDatas[idx].ToString());
 	
 				idx++;
-				// float.Parse follows the current culture, so a decimal point written as "0.5" may
-				// fail where the comma is the decimal separator.
-				PrefixOptionProb=			float.Parse(getDatas[idx].ToString());
+				// float.Parse uses the invariant culture, so a decimal point written as "0.5" reads
+				// the same where the comma is the decimal separator.
+				PrefixOptionProb=			float.Parse(getDatas[idx].ToString(), CultureInfo.InvariantCulture);
 	
 				idx++;
 				PrefixOptionID=			long.Parse(getDatas[idx].ToString());
@@ -115,8 +116,8 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// Prints the failing cell; a short row makes this index throw again.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// Prints the failing cell; a missing cell prints as null.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}

@@ -88,8 +88,8 @@ namespace System
 			}
 			catch(Exception e)
 			{
-				// Prints the failing cell; a row shorter than 11 cells throws again from here.
-				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  getDatas[idx++] + e);
+				// Prints the failing cell; a missing cell prints as null.
+				Console.WriteLine(" [ERROR!! Check This Value] ==> " +  (getDatas != null && idx < getDatas.Length ? getDatas[idx] : null) + e);
 			}
 			return false;
 		}
