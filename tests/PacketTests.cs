@@ -118,14 +118,15 @@ public class PacketTests : IDisposable
 	}
 
 	[Fact]
-	public void SyncReceiveLeavesCorruptedOrPartPacketEmpty()
+	public void CorruptedOrPartPacketIsDroppedSyncAndAsync()
 	{
-		Client.m_bAsync = false;
-		Client.Connect("127.0.0.1", m_iPort);
-
 		Packet kBad = MakeEveryValuePacket();
 		kBad.MakeCRC();
 		kBad.GetBuffer()[20] ^= 0x01;
+
+		// Sync: the packet is left empty, so its reads give defaults.
+		Client.m_bAsync = false;
+		Client.Connect("127.0.0.1", m_iPort);
 		Client.m_stream.Write(kBad.GetBuffer(), 0, kBad.GetWriteSize());
 		Packet kRecv = new Packet();
 		kRecv.Recv();
@@ -136,17 +137,9 @@ public class PacketTests : IDisposable
 		Client.m_stream.Write(kPart.GetBuffer(), 0, 10);
 		kRecv.Recv();
 		Assert.Equal(string.Empty, kRecv.ReadString());
-	}
 
-	[Fact]
-	public void AsyncReceiveDropsCorruptedPacket()
-	{
 		Client.m_bAsync = true;
 		Client.Connect("127.0.0.1", m_iPort);
-
-		Packet kBad = MakeEveryValuePacket();
-		kBad.MakeCRC();
-		kBad.GetBuffer()[20] ^= 0x01;
 		Client.SendAsync(kBad.GetBuffer(), kBad.GetWriteSize());
 		MakeEveryValuePacket().Send();
 
