@@ -33,13 +33,13 @@ public class AccountSelect : MonoBehaviour
 
 	private void Awake()
 	{
-		Transform transform = m_transUIContainer.Find("Panel_AccountSelect");
-		Transform transform2 = transform.Find("LogIn/Grid");
-		accountButtons = new Transform[6];
-		// Looks up Button_0 to Button_5, one per saved slot, matching MaxAccounts.
-		for (int i = 0; i < 6; i++)
+		Transform transPanel = m_transUIContainer.Find("Panel_AccountSelect");
+		Transform transGrid = transPanel.Find("LogIn/Grid");
+		accountButtons = new Transform[MaxAccounts];
+		// Looks up Button_0 to Button_5, one per saved slot.
+		for (int i = 0; i < MaxAccounts; i++)
 		{
-			accountButtons[i] = transform2.Find("Button_" + i);
+			accountButtons[i] = transGrid.Find("Button_" + i);
 		}
 	}
 
@@ -64,12 +64,12 @@ public class AccountSelect : MonoBehaviour
 	{
 		// A name like "Button_3" gives slot 3; empty slots are skipped, and their buttons are
 		// already disabled.
-		int num = Convert.ToInt32(button.name.Replace("Button_", string.Empty));
-		if (accountInfos[num] != null)
+		int iSlot = Convert.ToInt32(button.name.Replace("Button_", string.Empty));
+		if (accountInfos[iSlot] != null)
 		{
-			accountIndex = num;
-			siteID = accountInfos[num].siteID;
-			nickname = accountInfos[num].nickname;
+			accountIndex = iSlot;
+			siteID = accountInfos[iSlot].siteID;
+			nickname = accountInfos[iSlot].nickname;
 			Send_Packet_Auth();
 		}
 	}
@@ -79,17 +79,17 @@ public class AccountSelect : MonoBehaviour
 		// After the loop this holds the first slot without a saved site ID, or -1 when all six are
 		// used.
 		accountIndex = -1;
-		accountInfos = new AccountInfo[6];
-		for (int i = 0; i < 6; i++)
+		accountInfos = new AccountInfo[MaxAccounts];
+		for (int i = 0; i < MaxAccounts; i++)
 		{
 			// Each slot is keyed by prefix plus index, e.g. "TEST_SITE_ID_2" and
 			// "TEST_NICKNAME_2".
-			if (PlayerPrefs.HasKey("TEST_SITE_ID_" + i))
+			if (PlayerPrefs.HasKey(PlayerPrefsKey_SiteID + i))
 			{
 				accountInfos[i] = new AccountInfo
 				{
-					siteID = PlayerPrefs.GetString("TEST_SITE_ID_" + i),
-					nickname = PlayerPrefs.GetString("TEST_NICKNAME_" + i)
+					siteID = PlayerPrefs.GetString(PlayerPrefsKey_SiteID + i),
+					nickname = PlayerPrefs.GetString(PlayerPrefsKey_Nickname + i)
 				};
 			}
 			else if (accountIndex == -1)
@@ -97,9 +97,9 @@ public class AccountSelect : MonoBehaviour
 				accountIndex = i;
 			}
 			AccountInfo accountInfo = accountInfos[i];
-			Transform transform = accountButtons[i];
-			transform.GetComponent<UIButton>().isEnabled = (accountInfo != null);
-			transform.Find("Label").GetComponent<UILabel>().text = ((accountInfo != null) ? accountInfo.nickname : string.Empty);
+			Transform transButton = accountButtons[i];
+			transButton.GetComponent<UIButton>().isEnabled = (accountInfo != null);
+			transButton.Find("Label").GetComponent<UILabel>().text = ((accountInfo != null) ? accountInfo.nickname : string.Empty);
 		}
 	}
 
@@ -110,38 +110,38 @@ public class AccountSelect : MonoBehaviour
 
 	private void CreateAccountKey(int accountIndex, string siteID, string nickname)
 	{
-		PlayerPrefs.SetString("TEST_SITE_ID_" + accountIndex, siteID);
-		PlayerPrefs.SetString("TEST_NICKNAME_" + accountIndex, nickname);
+		PlayerPrefs.SetString(PlayerPrefsKey_SiteID + accountIndex, siteID);
+		PlayerPrefs.SetString(PlayerPrefsKey_Nickname + accountIndex, nickname);
 	}
 
 	private void DeleteAccountKey(int accountIndex)
 	{
-		if (PlayerPrefs.HasKey("TEST_SITE_ID_" + accountIndex))
+		if (PlayerPrefs.HasKey(PlayerPrefsKey_SiteID + accountIndex))
 		{
-			PlayerPrefs.DeleteKey("TEST_SITE_ID_" + accountIndex);
+			PlayerPrefs.DeleteKey(PlayerPrefsKey_SiteID + accountIndex);
 		}
-		if (PlayerPrefs.HasKey("TEST_NICKNAME_" + accountIndex))
+		if (PlayerPrefs.HasKey(PlayerPrefsKey_Nickname + accountIndex))
 		{
-			PlayerPrefs.DeleteKey("TEST_NICKNAME_" + accountIndex);
+			PlayerPrefs.DeleteKey(PlayerPrefsKey_Nickname + accountIndex);
 		}
 	}
 
 	private void Send_Packet_RegNickCheck()
 	{
 		string type = "Packet_RegNickCheckDev";
-		JSONObject jSONObject = new JSONObject();
+		JSONObject json = new JSONObject();
 		// The nickname is sent Base64 encoded here and in Send_Packet_Register.
-		jSONObject.Add("nick", GameUtil.Base64Encoding(nickname));
-		WebPacketModule.kInst.SendPacket(type, jSONObject, Recv_Packet_RegNickCheck);
+		json.Add("nick", GameUtil.Base64Encoding(nickname));
+		WebPacketModule.kInst.SendPacket(type, json, Recv_Packet_RegNickCheck);
 	}
 
 	private void Recv_Packet_RegNickCheck(string packet)
 	{
-		JSONObject jSONObject = JSONObject.Parse(packet);
-		if (jSONObject != null)
+		JSONObject json = JSONObject.Parse(packet);
+		if (json != null)
 		{
-			int num = (int)jSONObject.GetNumber("result");
-			if (num == 1)
+			int iResult = (int)json.GetNumber("result");
+			if (iResult == 1)
 			{
 				// An empty siteID goes through auth first; an auth result of 0 supplies site_id
 				// and then registers.
@@ -154,27 +154,27 @@ public class AccountSelect : MonoBehaviour
 					Send_Packet_Register();
 				}
 			}
-			else if (num == -20)
+			else if (iResult == -20)
 			{
-				if (jSONObject.ContainsKey("site_user_id"))
+				if (json.ContainsKey("site_user_id"))
 				{
-					siteID = jSONObject.GetString("site_user_id");
+					siteID = json.GetString("site_user_id");
 					// Post-increment saves into the current slot and moves accountIndex past it.
 					CreateAccountKey(accountIndex++, siteID, nickname);
 					Send_Packet_Auth();
 				}
 			}
-			else if (num == -100)
+			else if (iResult == -100)
 			{
 				UIPopup.ShowUIPopupToSessionEnd();
 			}
-			else if (num == -500)
+			else if (iResult == -500)
 			{
 				UIPopup.ShowUIPopupToServiceCheck();
 			}
 			else
 			{
-				UIPopup.ShowUIPopupToUnknownError(num.ToString());
+				UIPopup.ShowUIPopupToUnknownError(iResult.ToString());
 			}
 		}
 	}
@@ -182,27 +182,26 @@ public class AccountSelect : MonoBehaviour
 	private void Send_Packet_Register()
 	{
 		string type = "Packet_Register";
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.Add("site_type", 1L);
-		jSONObject.Add("site_id", siteID);
-		jSONObject.Add("nick", GameUtil.Base64Encoding(nickname));
-		jSONObject.Add("time_zone", ServiceManager.GetStandardTimeZone());
-		long value = 0L;
-		jSONObject.Add("os_type", value);
-		jSONObject.Add("time_zone_log", TimeZone.CurrentTimeZone.StandardName);
-		WebPacketModule.kInst.SendPacket(type, jSONObject, Recv_Packet_Register);
+		JSONObject json = new JSONObject();
+		json.Add("site_type", 1L);
+		json.Add("site_id", siteID);
+		json.Add("nick", GameUtil.Base64Encoding(nickname));
+		json.Add("time_zone", ServiceManager.GetStandardTimeZone());
+		json.Add("os_type", 0L);
+		json.Add("time_zone_log", TimeZone.CurrentTimeZone.StandardName);
+		WebPacketModule.kInst.SendPacket(type, json, Recv_Packet_Register);
 	}
 
 	private void Recv_Packet_Register(string packet)
 	{
-		JSONObject jSONObject = JSONObject.Parse(packet);
-		if (jSONObject != null)
+		JSONObject json = JSONObject.Parse(packet);
+		if (json != null)
 		{
-			int num = (int)jSONObject.GetNumber("result");
-			if (num == 1)
+			int iResult = (int)json.GetNumber("result");
+			if (iResult == 1)
 			{
 				CreateAccountKey(accountIndex++, siteID, nickname);
-				RecvGlobalData.SetLoginData(jSONObject);
+				RecvGlobalData.SetLoginData(json);
 				// The site ID is written under the IntroSplash key only when no social account is
 				// connected.
 				if (Social.GetConnectedSocialType() == Social.SOCIAL_TYPE.SOCIAL_TYPE_NONE)
@@ -215,17 +214,17 @@ public class AccountSelect : MonoBehaviour
 				}
 				GotoAvatarSelect();
 			}
-			else if (num == -100)
+			else if (iResult == -100)
 			{
 				UIPopup.ShowUIPopupToSessionEnd();
 			}
-			else if (num == -500)
+			else if (iResult == -500)
 			{
 				UIPopup.ShowUIPopupToServiceCheck();
 			}
 			else
 			{
-				UIPopup.ShowUIPopupToUnknownError(num.ToString());
+				UIPopup.ShowUIPopupToUnknownError(iResult.ToString());
 			}
 		}
 	}
@@ -234,27 +233,27 @@ public class AccountSelect : MonoBehaviour
 	{
 		m_bAuthRecvSuccess = false;
 		string type = "Packet_Auth";
-		JSONObject jSONObject = new JSONObject();
-		jSONObject.Add("site_type", 1L);
+		JSONObject json = new JSONObject();
+		json.Add("site_type", 1L);
 		if (!string.IsNullOrEmpty(siteID))
 		{
-			jSONObject.Add("site_id", siteID);
+			json.Add("site_id", siteID);
 		}
-		WebPacketModule.kInst.SendPacket(type, jSONObject, Recv_Packet_Auth, Recv_Packet_Auth_Fail);
+		WebPacketModule.kInst.SendPacket(type, json, Recv_Packet_Auth, Recv_Packet_Auth_Fail);
 	}
 
 	private void Recv_Packet_Auth(string packet)
 	{
-		JSONObject jSONObject = JSONObject.Parse(packet);
-		if (jSONObject != null)
+		JSONObject json = JSONObject.Parse(packet);
+		if (json != null)
 		{
-			if (jSONObject.ContainsKey("send_index"))
+			if (json.ContainsKey("send_index"))
 			{
-				int num = (int)jSONObject.GetNumber("send_index");
+				int iSendIndex = (int)json.GetNumber("send_index");
 				// A reply whose send_index differs from ms_sendIndex - 1 is dropped before
 				// m_bAuthRecvSuccess is set, so it neither acts on the account nor stops
 				// Recv_Packet_Auth_Fail from resending.
-				if (num != WebPacketModule.ms_sendIndex - 1)
+				if (iSendIndex != WebPacketModule.ms_sendIndex - 1)
 				{
 					return;
 				}
@@ -262,20 +261,20 @@ public class AccountSelect : MonoBehaviour
 			// Set before the result is examined, so once any accepted reply arrives, later failure
 			// callbacks are ignored until the next auth is sent.
 			m_bAuthRecvSuccess = true;
-			if (jSONObject.ContainsKey("result"))
+			if (json.ContainsKey("result"))
 			{
-				int num2 = (int)jSONObject.GetNumber("result");
-				if (num2 == 0)
+				int iResult = (int)json.GetNumber("result");
+				if (iResult == 0)
 				{
-					if (jSONObject.ContainsKey("site_id"))
+					if (json.ContainsKey("site_id"))
 					{
-						siteID = jSONObject.GetString("site_id");
+						siteID = json.GetString("site_id");
 					}
 					Send_Packet_Register();
 				}
-				else if (num2 == 1 || num2 == -10)
+				else if (iResult == 1 || iResult == -10)
 				{
-					RecvGlobalData.SetLoginData(jSONObject);
+					RecvGlobalData.SetLoginData(json);
 					if (Social.GetConnectedSocialType() == Social.SOCIAL_TYPE.SOCIAL_TYPE_NONE)
 					{
 						PlayerPrefs.SetString(IntroSplash.STR_PLAYERPREFS_SITEID_KEY, RecvGlobalData.g_strSiteID);
@@ -286,22 +285,22 @@ public class AccountSelect : MonoBehaviour
 					}
 					GotoAvatarSelect();
 				}
-				else if (num2 == -100)
+				else if (iResult == -100)
 				{
 					UIPopup.ShowUIPopupToSessionEnd();
 				}
-				else if (num2 == -500)
+				else if (iResult == -500)
 				{
 					UIPopup.ShowUIPopupToServiceCheck();
 				}
 				else
 				{
-					UIPopup.ShowUIPopupToUnknownError(num2.ToString());
+					UIPopup.ShowUIPopupToUnknownError(iResult.ToString());
 				}
 			}
-			else if (jSONObject.ContainsKey("site_id"))
+			else if (json.ContainsKey("site_id"))
 			{
-				siteID = jSONObject.GetString("site_id");
+				siteID = json.GetString("site_id");
 				// Clears the saved pair at accountIndex and rebuilds the list, which also
 				// recomputes accountIndex.
 				DeleteAccountKey(accountIndex);
@@ -314,14 +313,14 @@ public class AccountSelect : MonoBehaviour
 		}
 	}
 
-	private void Recv_Packet_Auth_Fail(string packet, int iParam1, int iParam2)
+	private void Recv_Packet_Auth_Fail(string packet, int iTry, int iMaxTry)
 	{
 		if (!m_bAuthRecvSuccess)
 		{
-			DebugLog.Log(packet + "\n" + iParam1 + " / " + iParam2);
-			// With iParam1 below iParam2 the auth is resent silently, e.g. (1, 3) resends while
+			DebugLog.Log(packet + "\n" + iTry + " / " + iMaxTry);
+			// With iTry below iMaxTry the auth is resent silently, e.g. (1, 3) resends while
 			// (3, 3) hands the choice to the retry popup.
-			if (iParam1 < iParam2)
+			if (iTry < iMaxTry)
 			{
 				Send_Packet_Auth();
 			}
