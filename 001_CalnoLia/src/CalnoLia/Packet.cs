@@ -36,7 +36,7 @@ namespace CalnoLia
 
 		public Packet()
 		{
-			m_packetBuffer = new byte[2048];
+			m_packetBuffer = new byte[PACKETBUFFERSIZE];
 			Clear();
 		}
 
@@ -48,14 +48,14 @@ namespace CalnoLia
 
 		public Packet(Protocol eProtocolID)
 		{
-			m_packetBuffer = new byte[2048];
+			m_packetBuffer = new byte[PACKETBUFFERSIZE];
 			SetID((ushort)eProtocolID);
 			Clear();
 		}
 
 		public Packet(ushort protocolID)
 		{
-			m_packetBuffer = new byte[2048];
+			m_packetBuffer = new byte[PACKETBUFFERSIZE];
 			Clear();
 			SetID(protocolID);
 		}
@@ -75,7 +75,7 @@ namespace CalnoLia
 		public void Clear(bool bZeroMemory = false)
 		{
 			m_iTotalWriteLength = 0;
-			m_iIOPos = 7;
+			m_iIOPos = (ushort)PACKETHEADERSIZE;
 			m_iTotalRecvLength = m_iIOPos;
 
 			if (bZeroMemory)
@@ -106,10 +106,7 @@ namespace CalnoLia
 		/// </summary>
 		public int GetPacketLength()
 		{
-			int packetLength = GetDataLength();
-			packetLength = packetLength + 7;
-
-			return packetLength;
+			return GetDataLength() + PACKETHEADERSIZE;
 		}
 
 		public Byte[] GetPacketBuffer()
@@ -136,7 +133,7 @@ namespace CalnoLia
 
 		public int GetWriteSize()
 		{
-			return (7 + m_iTotalWriteLength);
+			return (PACKETHEADERSIZE + m_iTotalWriteLength);
 		}
 
 		public void CopyBuffer(Array src)
@@ -588,7 +585,7 @@ namespace CalnoLia
 				{
 					try
 					{
-						int iRecvSize = Client.m_stream.Read(m_packetBuffer, 0, 2048);
+						int iRecvSize = Client.m_stream.Read(m_packetBuffer, 0, PACKETBUFFERSIZE);
 
 						// Crc check: an incomplete or corrupt packet is left empty, so its reads give defaults
 						if (IsValidPacket(iRecvSize) && IsValidCRC())
@@ -621,11 +618,9 @@ namespace CalnoLia
 		{
 			byte bData;
 			short crc = 0;
-
-			System.Int32 DataOffset = 7;
 			for (int i = 0; i < m_iTotalWriteLength; ++i)
 			{
-				bData = m_packetBuffer[DataOffset + i];
+				bData = m_packetBuffer[PACKETHEADERSIZE + i];
 				crc += GetByteCRC(bData);
 			}
 
@@ -637,13 +632,11 @@ namespace CalnoLia
 			byte bData;
 			short crc = 0;
 
-			System.Int32 DataOffset = 7;
-
 			ushort DataLength = GetReadDataLength();
 
 			for (int i = 0; i < DataLength; ++i)
 			{
-				bData = m_packetBuffer[DataOffset + i];
+				bData = m_packetBuffer[PACKETHEADERSIZE + i];
 				crc += GetByteCRC(bData);
 			}
 
@@ -652,7 +645,7 @@ namespace CalnoLia
 
 		private ushort GetReadDataLength()
 		{
-			int maxLength = m_packetBuffer.Length - 7;
+			int maxLength = m_packetBuffer.Length - PACKETHEADERSIZE;
 			int dataLength = GetDataLength();
 			return (ushort)Math.Max(0, Math.Min(dataLength, maxLength));
 		}
@@ -660,7 +653,6 @@ namespace CalnoLia
 		private short GetByteCRC(byte Data)
 		{
 			byte[] BitArray = new byte[8];
-			short crc = 0;
 
 			for (int i = 0; i < 8; ++i)
 			{
@@ -676,8 +668,7 @@ namespace CalnoLia
 			BitArray[6] = (byte)(((Data & 0x40)) >> 6);
 			BitArray[7] = (byte)(((Data & 0x80)) >> 7);
 
-			crc = (short)(BitArray[0] + BitArray[1] + BitArray[2] + BitArray[3] + BitArray[4] + BitArray[5] + BitArray[6] + BitArray[7]);
-			return crc;
+			return (short)(BitArray[0] + BitArray[1] + BitArray[2] + BitArray[3] + BitArray[4] + BitArray[5] + BitArray[6] + BitArray[7]);
 		}
 
 		private void SetCRC(short CRC)
@@ -712,13 +703,11 @@ namespace CalnoLia
 		{
 			byte originData, xorData;
 			System.Byte FirstXOR = m_packetBuffer[4];
-
-			System.Int32 DataOffset = 7;
 			for (int i = 0; i < m_iTotalWriteLength; ++i)
 			{
-				originData = m_packetBuffer[DataOffset + i];
+				originData = m_packetBuffer[PACKETHEADERSIZE + i];
 				xorData = (byte)(originData ^ FirstXOR);
-				m_packetBuffer[DataOffset + i] = xorData;
+				m_packetBuffer[PACKETHEADERSIZE + i] = xorData;
 			}
 		}
 
@@ -726,14 +715,12 @@ namespace CalnoLia
 		{
 			byte originData, xorData;
 			System.Byte FirstXOR = m_packetBuffer[4];
-
-			System.Int32 DataOffset = 7;
 			ushort DataLength = GetReadDataLength();
 			for (int i = 0; i < DataLength; ++i)
 			{
-				originData = m_packetBuffer[DataOffset + i];
+				originData = m_packetBuffer[PACKETHEADERSIZE + i];
 				xorData = (byte)(originData ^ FirstXOR);
-				m_packetBuffer[DataOffset + i] = xorData;
+				m_packetBuffer[PACKETHEADERSIZE + i] = xorData;
 			}
 		}
 
@@ -761,7 +748,7 @@ namespace CalnoLia
 		{
 			int iPacketLength = GetPacketLength();
 
-			if (iPacketLength < 7 || iRecvSize < 7)
+			if (iPacketLength < PACKETHEADERSIZE || iRecvSize < PACKETHEADERSIZE)
 				return false;
 			if (iPacketLength > m_packetBuffer.Length)
 				return false;
