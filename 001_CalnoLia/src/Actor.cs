@@ -155,7 +155,7 @@ public class Actor : MonoBehaviour
 		if (objPrefab == null)
 			return null;
 
-		GameObject objInstance = Instantiate(objPrefab) as GameObject;
+		GameObject objInstance = Instantiate(objPrefab);
 		objInstance.transform.parent = this.transform;
 		objInstance.transform.localPosition = Vector3.zero;
 		objInstance.transform.localRotation = Quaternion.identity;

@@ -138,7 +138,7 @@ public class AvatarCreateEvent : MonoBehaviour
        
         if (objPrefab != null)
         {
-            GameObject objInstance = Instantiate(objPrefab) as GameObject;
+            GameObject objInstance = Instantiate(objPrefab);
             if (objInstance != null)
             {
                 GameUtil.SetLayer(objInstance, m_transNudeModelPos.gameObject.layer);
@@ -208,7 +208,7 @@ public class AvatarCreateEvent : MonoBehaviour
         GameObject objPrefab = GameUtil.GetHeroPrefab(GameUtil.GetSuitTableIDFromGrade(_lSuitItemTableID, kRecvSuitData.m_iGrade), false);//강제 최대그레이드 만들었으니까 그레이드는 최대그레이드로 수정
         if (objPrefab != null)
         {
-            GameObject objInstance = Instantiate(objPrefab) as GameObject;
+            GameObject objInstance = Instantiate(objPrefab);
             if (objInstance != null)
             {
                 GameUtil.SetLayer(objInstance, m_transSuitModelPos.gameObject.layer);
@@ -283,7 +283,7 @@ public class AvatarCreateEvent : MonoBehaviour
         if (prefab == null)
             return null;
 
-        GameObject instance = Instantiate(prefab) as GameObject;
+        GameObject instance = Instantiate(prefab);
         if (instance == null)
             return null;
 

@@ -22,7 +22,7 @@ namespace ClientCommonUtils
 				}
 
 				GameObject objPrefab = ResourceManager.Load<GameObject>(STR_LOADING_ICON_PATH);
-				ms_objLoadingIcon = Object.Instantiate(objPrefab) as GameObject;
+				ms_objLoadingIcon = Object.Instantiate(objPrefab);
 				ms_objLoadingIcon.name = "DataLoadingIcon";
 			}
 

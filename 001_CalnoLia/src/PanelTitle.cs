@@ -27,7 +27,7 @@ public class PanelTitle : MonoBehaviour
 	{
 		if (ms_kInst == null)
 		{
-			GameObject objTitle = Instantiate(ResourceManager.Load<GameObject>(STR_TITLE_PREFAB)) as GameObject;
+			GameObject objTitle = Instantiate(ResourceManager.Load<GameObject>(STR_TITLE_PREFAB));
 			objTitle.name = "PanelTitle";
 			ms_kInst = objTitle.GetComponent<PanelTitle>();
 		}

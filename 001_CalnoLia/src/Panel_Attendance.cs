@@ -184,7 +184,7 @@ public class Panel_Attendance : MonoBehaviour
         {
             LOGIN_REWARD kRewardData = (LOGIN_REWARD)kItem.Value;
 
-            Transform kTransform = Instantiate(m_kTransAttendanceItem) as Transform;
+            Transform kTransform = Instantiate(m_kTransAttendanceItem);
             kTransform.gameObject.SetActive(true);
             kTransform.parent = m_kGrid.transform;
             kTransform.localScale = Vector3.one;

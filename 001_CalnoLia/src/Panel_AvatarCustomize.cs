@@ -90,7 +90,7 @@ public class Panel_AvatarCustomize : MonoBehaviour
 				continue;
 			}
 
-			GameObject objButton = Instantiate(m_objOptionButton) as GameObject;
+			GameObject objButton = Instantiate(m_objOptionButton);
 			objButton.transform.parent = kGrid.transform;
 			objButton.transform.localPosition = Vector3.zero;
 			objButton.transform.localScale = Vector3.one;

@@ -466,7 +466,7 @@ public class Panel_Mail : MonoBehaviour
 			}
 		}
 
-		Transform transPopup = (Transform)Instantiate(m_transMailResultPrefab);
+		Transform transPopup = Instantiate(m_transMailResultPrefab);
 		GameUtil.SetLayer(transPopup.gameObject, gameObject.layer);
 		transPopup.parent = transform;
 		transPopup.localScale = Vector3.one;

@@ -39,7 +39,7 @@ namespace ClientCommonLogic
 				{
 					MailResultInfo kInfo = iter.Value[i];
 
-					Transform transItem = (Transform)Instantiate(m_transItemTemplate);
+					Transform transItem = Instantiate(m_transItemTemplate);
 					transItem.name = "Item_" + iCount.ToString("00");
 					transItem.parent = m_kGrid.transform;
 					transItem.localScale = Vector3.one;

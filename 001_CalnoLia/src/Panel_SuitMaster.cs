@@ -73,7 +73,7 @@ public class Panel_SuitMaster : MonoBehaviour
 
 		for(int i = 0; i < _listResult.Count; ++i)
 		{
-			Transform transItem = Instantiate(m_transResultItem) as Transform;
+			Transform transItem = Instantiate(m_transResultItem);
 			transItem.gameObject.name = "ResultItem_" + i;
 			transItem.gameObject.SetActive(true);
 			transItem.parent = m_gridResult.transform;

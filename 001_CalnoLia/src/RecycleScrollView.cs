@@ -41,7 +41,7 @@ namespace ClientCommon
 
 			for (int i = 0; i < _listData.Count; i++)
 			{
-				Transform transItem = (Transform)Instantiate(m_transItemTemplate);
+				Transform transItem = Instantiate(m_transItemTemplate);
 				transItem.name = "Row_" + i.ToString("00");
 				transItem.parent = m_kGrid.transform;
 				transItem.localScale = Vector3.one;

@@ -83,7 +83,7 @@ public class SuitMaster_Produce : MonoBehaviour
 			if(i < g_dicAllSuitTableID[eType].Count && m_dicSuitListItem.ContainsKey(g_dicAllSuitTableID[eType][i]))
 				continue;
 
-			Transform transSuitItemObj = GameObject.Instantiate(m_transSuitListItemPrefab) as Transform;
+			Transform transSuitItemObj = GameObject.Instantiate(m_transSuitListItemPrefab);
 			transSuitItemObj.parent = m_gridSuitItemList.transform;
 			transSuitItemObj.localScale = Vector3.one;
 			transSuitItemObj.localPosition = Vector3.zero;

@@ -64,7 +64,7 @@ public class SuitMaster_ProduceContents : MonoBehaviour
 
 		for(int i = 0; i < m_listSuitPiece.Count; ++i)
 		{
-			Transform transMaterial = Instantiate(m_transMaterialItem) as Transform;
+			Transform transMaterial = Instantiate(m_transMaterialItem);
 			transMaterial.gameObject.name = "Material_" + i;
 			transMaterial.gameObject.SetActive(true);
 			transMaterial.parent = m_gridMaterial.transform;

@@ -55,7 +55,7 @@ public class UIPopup : MonoBehaviour
 		if (ms_kOpenPopup != null)
 			DestroyImmediate(ms_kOpenPopup.gameObject);
 
-		GameObject objPopup = Instantiate(ResourceManager.Load<GameObject>(STR_POPUP_PREFAB)) as GameObject;
+		GameObject objPopup = Instantiate(ResourceManager.Load<GameObject>(STR_POPUP_PREFAB));
 		objPopup.name = "UIPopup";
 		ms_kOpenPopup = objPopup.GetComponent<UIPopup>();
 		ms_kOpenPopup.SetPopup(eButtonSet, strText, funcOk, funcCancel, strTitle, strButton, bJewelPrice);

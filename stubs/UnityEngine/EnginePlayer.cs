@@ -128,7 +128,7 @@ namespace UnityEngine
 				return null;
 			}
 			GameObject objPrefab = Resources.Load<GameObject>(strPrefab);
-			GameObject obj = (GameObject)Object.Instantiate(objPrefab);
+			GameObject obj = Object.Instantiate(objPrefab);
 			obj.name = objPrefab.name;
 			Engine.EndOfFrame();
 			return obj;
