@@ -218,12 +218,10 @@ public class SuitMaster_Produce : MonoBehaviour
 
 	public void	SetUIProduceButton(bool _bShowButton, int _iPrice, bool _bEnableMaterial)
     {
-		bool bEnableMeterialTemp = true;
 		if(_bShowButton)
         {
 			m_playButtonProduce.Play(false);
-			// bEnableMeterialTemp is always true, so this needs enough gold and the materials.
-			bool bEnableProduce = RecvGlobalData.g_kUserData.m_iGold >= _iPrice && _bEnableMaterial == bEnableMeterialTemp;
+			bool bEnableProduce = RecvGlobalData.g_kUserData.m_iGold >= _iPrice && _bEnableMaterial;
 			// A price of 0 hides the price group completely.
 			m_transButtonProducePrice.gameObject.SetActive(_iPrice > 0);
 			if (_iPrice > 0)
@@ -412,7 +410,7 @@ public class SuitMaster_Produce : MonoBehaviour
     {
 		g_dicAllSuitTableID = new Dictionary<eSuitClassType, List<long>>();
 		
-		Dictionary<long, object> dicListMap = GameDataUtil.g_mapList[8];
+		Dictionary<long, object> dicListMap = GameDataUtil.g_mapList[(int)GameDataType.GAMEDATA_TYPE_COLLECTION_LIST];
 		foreach (KeyValuePair<long, object> pkKeyValue in dicListMap)
 		{
 			COLLECTION_LIST pkCollectionData = (COLLECTION_LIST)pkKeyValue.Value;
