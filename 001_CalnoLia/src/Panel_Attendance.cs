@@ -190,14 +190,14 @@ public class Panel_Attendance : MonoBehaviour
             kTransform.localScale = Vector3.one;
             kTransform.localPosition = Vector3.zero;
 
-            Attendance_Item kItem2 = kTransform.GetComponent<Attendance_Item>();
+            Attendance_Item kAttendanceItem = kTransform.GetComponent<Attendance_Item>();
             if (m_listItem == null)
             {
                 m_listItem = new List<Attendance_Item>();
             }
-            m_listItem.Add(kItem2);
+            m_listItem.Add(kAttendanceItem);
 
-            if (kItem2 != null)
+            if (kAttendanceItem != null)
             {
                 int iDrawState = (int)eAttendanceDrawState.None;
 
@@ -242,8 +242,8 @@ public class Panel_Attendance : MonoBehaviour
                     }
                 }
                 
-                kItem2.SetAttendanceState(iDrawState);
-                kItem2.SetAttendanceData(iCount,(LOGIN_REWARD)kItem.Value);
+                kAttendanceItem.SetAttendanceState(iDrawState);
+                kAttendanceItem.SetAttendanceData(iCount, kRewardData);
 
                 iCount++;
 

@@ -260,22 +260,22 @@ public class Panel_Mail : MonoBehaviour
 	/// </summary>
 	private int SortByEndTime(RecycleListData a, RecycleListData b)
 	{
-		RecvMailData tmpDataI = a.GetMailData();
-		RecvMailData tmpDataR = b.GetMailData();
+		RecvMailData tmpDataA = a.GetMailData();
+		RecvMailData tmpDataB = b.GetMailData();
 
-		if(tmpDataI.m_dateEndTime.Year < 2015)
+		if(tmpDataA.m_dateEndTime.Year < 2015)
 		{
-			if(tmpDataR.m_dateEndTime.Year < 2015)
+			if(tmpDataB.m_dateEndTime.Year < 2015)
 				return 0;
 			else
 				return 1;
 		}
 		else
 		{
-			if(tmpDataR.m_dateEndTime.Year < 2015)
+			if(tmpDataB.m_dateEndTime.Year < 2015)
 				return -1;
 			else
-				return tmpDataI.m_dateEndTime.CompareTo(tmpDataR.m_dateEndTime);
+				return tmpDataA.m_dateEndTime.CompareTo(tmpDataB.m_dateEndTime);
 		}
 	}
 

@@ -45,11 +45,11 @@ public class TimeScaleController
     
     }
 
-    public static void SubTimeScale(float fAddScale)
+    public static void SubTimeScale(float fSubScale)
     {
         if(m_bGameStop == false)
         {
-            Time.timeScale -= fAddScale;
+            Time.timeScale -= fSubScale;
             if(Time.timeScale < 0) Time.timeScale = 0;
         }
         else
@@ -61,7 +61,7 @@ public class TimeScaleController
 
             if(m_fOldScale > 0)
             {
-                m_fOldScale -= fAddScale;
+                m_fOldScale -= fSubScale;
                 if(m_fOldScale < 0) m_fOldScale = 0;
             }
         }
