@@ -191,7 +191,7 @@ public class AvatarCreateEvent : MonoBehaviour
         kRecvSuitData.m_iLevel = 1;
         kRecvSuitData.m_iExp = 0;
         kRecvSuitData.m_iGrade = GlobalConstantValue.MAX_SUIT_GRADE;
-        kRecvSuitData.m_iEnhance = GlobalConstantValue.MAX_SUIT_ENHANCE_COUNT; ;
+        kRecvSuitData.m_iEnhance = GlobalConstantValue.MAX_SUIT_ENHANCE_COUNT;
         kRecvSuitData.m_lEquip = 0; //x
         kRecvSuitData.m_lWeaponIdx = -2;
         kRecvSuitData.m_lWeaponItemTableID = _lWeaponItemTableID;

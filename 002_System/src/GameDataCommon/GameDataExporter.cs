@@ -20,8 +20,7 @@ namespace GameDataCommon
 						continue;
 					if( str == GameDataType.GAMEDATA_TYPE_MAX.ToString() )
 						continue;
-				GameDataType type ;
-				type = (GameDataType)(Enum.Parse( typeof( GameDataType ), str));	
+				GameDataType type = (GameDataType)Enum.Parse( typeof( GameDataType ), str );
 				string strType = "GAMEDATA_TYPE_" + strSheetName;
 				if( strType == str )
  				{
@@ -33,14 +32,10 @@ namespace GameDataCommon
 
 		private static iDataBase CreateGameData( GameDataType eType )
 		{
-			iDataBase tGameData = null;
-			
 			string strType = System.Enum.GetName( typeof(GameDataType), eType );
 			string strData = strType.Replace("GAMEDATA_TYPE_", "" );
-			Type _Type = Array.Find( typeof(iDataBase).Assembly.GetTypes(), t => t.Name == strData );
-			tGameData = System.Activator.CreateInstance( _Type ) as iDataBase;
-			
-			return tGameData ;
+			Type kType = Array.Find( typeof(iDataBase).Assembly.GetTypes(), t => t.Name == strData );
+			return System.Activator.CreateInstance( kType ) as iDataBase;
 		}
 
 		// 각종 데이터 파일을 익스포트한다.
