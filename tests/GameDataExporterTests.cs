@@ -48,7 +48,7 @@ public class GameDataExporterTests : IDisposable
 		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "COLLECTION_LIST.bytes"), out dicList);
 		Assert.Equal("1001,1002", ((COLLECTION_LIST)dicList[1]).ItemID);
 
-		foreach (string strFile in Directory.GetFiles(Path.Combine(TestWorld.RepoRoot, "002_System", "sheets"), "*.csv"))
+		foreach (string strFile in Directory.GetFiles(Path.Combine(TestWorld.RepoRoot, "GameDataCommon", "sheets"), "*.csv"))
 		{
 			Dictionary<long, object> dicRows;
 			GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, Path.GetFileNameWithoutExtension(strFile) + ".bytes"), out dicRows);

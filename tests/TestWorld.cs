@@ -16,7 +16,7 @@ using Xunit;
 public static class TestWorld
 {
 	public static readonly string RepoRoot = FindRepoRoot();
-	public static readonly string AssetFolder = Path.Combine(RepoRoot, "001_CalnoLia");
+	public static readonly string AssetFolder = Path.Combine(RepoRoot, "CalnoLia");
 	public static readonly string DataFolder = Path.Combine(RepoRoot, "build", "data");
 
 	public static readonly string LedgerFile = Path.Combine(RepoRoot, "build", "billing_ledger.txt");
@@ -45,7 +45,7 @@ public static class TestWorld
 		if (ms_bExported)
 			return;
 		UseLibraryFolder();
-		SheetExporter.ExportFolder(Path.Combine(RepoRoot, "002_System", "sheets"), DataFolder);
+		SheetExporter.ExportFolder(Path.Combine(RepoRoot, "GameDataCommon", "sheets"), DataFolder);
 		ms_bExported = true;
 	}
 

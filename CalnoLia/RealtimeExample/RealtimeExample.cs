@@ -1,7 +1,7 @@
 // The realtime packets' short example (J10), not a stand-in: fills a region from client.settings with ClientInfo,
 // connects Client to the game server stand-in's realtime endpoint, sends a packet holding each value type and
 // prints the values read back from the echo.
-//   mono RealtimeExample.exe <asset folder, e.g. 001_CalnoLia>
+//   mono RealtimeExample.exe <asset folder, e.g. CalnoLia>
 using System;
 using System.IO;
 using System.Net;
@@ -14,7 +14,7 @@ public static class RealtimeExample
 {
 	public static int Main(string[] args)
 	{
-		string strAssetFolder = (args.Length > 0) ? args[0] : "001_CalnoLia";
+		string strAssetFolder = (args.Length > 0) ? args[0] : "CalnoLia";
 		EnginePlayer.Boot(strAssetFolder, Path.Combine(Path.GetTempPath(), "calnolia-realtime-example"), RuntimePlatform.LinuxEditor);
 		ServiceManager.LoadSettings();
 
