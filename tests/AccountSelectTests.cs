@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J2 (the start) and J3 (account select) through the program: IntroSplash, the AccountSelect view,
+/// The start and account select through the program: IntroSplash, the AccountSelect view,
 /// the real WebPacketModule and the game server stand-in on the settings' loopback port.
 /// </summary>
 public class AccountSelectTests

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J6: the attendance panel in the lobby.
+/// The attendance panel in the lobby.
 /// </summary>
 public class AttendanceTests
 {

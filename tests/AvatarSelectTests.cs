@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J4 (class select) and J5 (avatar creation) through the AvatarSelect scene.
+/// Class select and avatar creation through the AvatarSelect scene.
 /// </summary>
 public class AvatarSelectTests
 {

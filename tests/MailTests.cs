@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J7: the mail panel in the lobby.
+/// The mail panel in the lobby.
 /// </summary>
 public class MailTests
 {

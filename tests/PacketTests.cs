@@ -7,7 +7,7 @@ using IntegerFloat;
 using Xunit;
 
 /// <summary>
-/// J10: the realtime packet codec through Client, and ClientInfo's regions.
+/// The realtime packet codec through Client, and ClientInfo's regions.
 /// </summary>
 public class PacketTests : IDisposable
 {

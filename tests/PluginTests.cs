@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J9: the plugin the start creates per platform, and the OneStore payment answers reaching it.
+/// The plugin the start creates per platform, and the OneStore payment answers reaching it.
 /// </summary>
 public class PluginTests
 {

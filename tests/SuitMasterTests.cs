@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J8 suit crafting: the lobby's suit master panel driven through its own sends.
+/// Suit crafting: the lobby's suit master panel driven through its own sends.
 /// </summary>
 public class SuitMasterTests
 {
@@ -76,7 +76,7 @@ public class SuitMasterTests
 		TestWorld.Boot();
 		TestWorld.Register("Crafter");
 		TestWorld.EnterLobby(eSuitClassType.Warrior);
-		// What the mail of J7 would bring: the recipe's pieces, its gold and jewels.
+		// What the attendance reward's mail would bring: the recipe's pieces, its gold and jewels.
 		GameServer.GiveItem(RecvGlobalData.g_strSiteID, 5001, 3);
 		GameServer.GiveItem(RecvGlobalData.g_strSiteID, 5002, 3);
 		GameServer.SetMoney(RecvGlobalData.g_strSiteID, 1500, 10);

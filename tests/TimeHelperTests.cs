@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J11: timers under TimeHelperManager, TimeScaleController's speed and pause, SkillInstance reuse.
+/// Timers under TimeHelperManager, TimeScaleController's speed and pause, SkillInstance reuse.
 /// </summary>
 public class TimeHelperTests : IDisposable
 {

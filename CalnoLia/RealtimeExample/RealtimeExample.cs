@@ -1,4 +1,4 @@
-// The realtime packets' short example (J10), not a stand-in: fills a region from client.settings with ClientInfo,
+// The realtime packets' short example, not a stand-in: fills a region from client.settings with ClientInfo,
 // connects Client to the game server stand-in's realtime endpoint, sends a packet holding each value type and
 // prints the values read back from the echo.
 //   mono RealtimeExample.exe <asset folder, e.g. CalnoLia>
