@@ -13,7 +13,7 @@ using UnityEngine;
 
 public static class Player
 {
-	const int kFramesAfterCommand = 10;
+	const int FRAMES_AFTER_COMMAND = 10;
 
 	static int Main(string[] arrArg)
 	{
@@ -55,7 +55,7 @@ public static class Player
 		LoadAssembly(strAssembly);
 		EnginePlayer.Boot(strAssetFolder, strPersistent, ePlatform);
 		EnginePlayer.LoadScene("IntroSplash");
-		EnginePlayer.RunFrames(kFramesAfterCommand);
+		EnginePlayer.RunFrames(FRAMES_AFTER_COMMAND);
 		string strLine;
 		while ((strLine = Console.In.ReadLine()) != null)
 		{
@@ -69,7 +69,7 @@ public static class Player
 				break;
 			}
 			RunCommand(listToken);
-			EnginePlayer.RunFrames(kFramesAfterCommand);
+			EnginePlayer.RunFrames(FRAMES_AFTER_COMMAND);
 		}
 		return 0;
 	}

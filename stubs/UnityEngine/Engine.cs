@@ -17,7 +17,7 @@ namespace UnityEngine
 		static List<Object> ms_listPendingDestroy = new List<Object>();
 		static Dictionary<Type, Dictionary<string, MethodInfo[]>> ms_dicMethod = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
 
-		const BindingFlags kDeclared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		const BindingFlags DECLARED_FLAGS = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		internal static void Reset()
 		{
@@ -97,7 +97,7 @@ namespace UnityEngine
 				List<MethodInfo> list = new List<MethodInfo>();
 				for (Type t = type; t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
 				{
-					foreach (MethodInfo kMethod in t.GetMethods(kDeclared))
+					foreach (MethodInfo kMethod in t.GetMethods(DECLARED_FLAGS))
 					{
 						if (kMethod.Name == strName && kMethod.GetParameters().Length <= 1 && kMethod.IsGenericMethodDefinition == false)
 						{
@@ -701,7 +701,7 @@ namespace UnityEngine
 
 		static void CopyDeclaredFields(Type t, Object objSource, Object objCopy, Component kComponent, Dictionary<Object, Object> dicMap)
 		{
-			foreach (FieldInfo kField in t.GetFields(kDeclared))
+			foreach (FieldInfo kField in t.GetFields(DECLARED_FLAGS))
 			{
 				Type typeField = kField.FieldType;
 				if (kField.IsNotSerialized || kField.IsInitOnly || typeof(Delegate).IsAssignableFrom(typeField))

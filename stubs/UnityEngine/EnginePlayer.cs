@@ -51,7 +51,7 @@ namespace UnityEngine
 		{
 			if (Time.timeScale <= 0f)
 			{
-				RunFrames(Mathf.CeilToInt(fSeconds / Time.kFrameSeconds - 1e-3f));
+				RunFrames(Mathf.CeilToInt(fSeconds / Time.FRAME_SECONDS - 1e-3f));
 				return;
 			}
 			double dEnd = Time.g_dTime + fSeconds - 1e-6;

@@ -8,14 +8,14 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		const string kFileName = "PlayerPrefs.txt";
+		const string STR_FILE_NAME = "PlayerPrefs.txt";
 
 		static Dictionary<string, string> ms_dicValue;
 		static string ms_strLoadedPath;
 
 		static string FilePath
 		{
-			get { return Path.Combine(Application.persistentDataPath, kFileName); }
+			get { return Path.Combine(Application.persistentDataPath, STR_FILE_NAME); }
 		}
 
 		// One "key<TAB>value" a line; tab, newline and backslash escaped.

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public const float kFrameSeconds = 1f / 30f;
+		public const float FRAME_SECONDS = 1f / 30f;
 
 		internal static double g_dTime;
 		internal static double g_dUnscaledTime;
@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		public static float deltaTime
 		{
-			get { return kFrameSeconds * timeScale; }
+			get { return FRAME_SECONDS * timeScale; }
 		}
 
 		public static float realtimeSinceStartup
@@ -38,7 +38,7 @@ namespace UnityEngine
 		{
 			g_iFrameCount++;
 			g_dTime += deltaTime;
-			g_dUnscaledTime += kFrameSeconds;
+			g_dUnscaledTime += FRAME_SECONDS;
 		}
 	}
 }

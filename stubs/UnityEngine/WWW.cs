@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction
 	{
-		const int kTimeoutMs = 10000;
+		const int TIMEOUT_MS = 10000;
 
 		byte[] m_arrBytes = new byte[0];
 		string m_strError;
@@ -19,7 +19,7 @@ namespace UnityEngine
 			try
 			{
 				HttpWebRequest kRequest = (HttpWebRequest)WebRequest.Create(url);
-				kRequest.Timeout = kTimeoutMs;
+				kRequest.Timeout = TIMEOUT_MS;
 				if (postData != null)
 				{
 					kRequest.Method = "POST";
