@@ -171,7 +171,7 @@ public class AccountSelectTests
 		TestWorld.RunUntil(() => PopupText() != null);
 
 		// Tries 1 and 2 resend from AccountSelect's fail callback; try 3 shows the retry popup.
-		Assert.Equal(iSendIndex + 3, WebPacketModule.ms_sendIndex);
+		Assert.Equal(iSendIndex + WebPacketModule.MAX_TRY_COUNT, WebPacketModule.ms_sendIndex);
 		string strRetry = StringManager.GetString(230004, false);
 		Assert.StartsWith(strRetry.Substring(0, strRetry.IndexOf("{0}")), PopupText());
 		Assert.Equal(StringManager.GetString(190006), GameObject.Find("UIPopup/Button_Ok/Label").GetComponent<UILabel>().text);

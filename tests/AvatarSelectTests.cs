@@ -82,7 +82,7 @@ public class AvatarSelectTests
 	[Fact]
 	public void CreatingAnAvatarPlaysTheRevealAndEntersTheLobby()
 	{
-		RegisterToClassSelect("H4Create");
+		RegisterToClassSelect("AvatarA");
 		Assert.Equal(eSuitClassType.Warrior, Panel_ClassSelect.instance.m_eCurrClassType);
 
 		Send(STR_HERO + "Mage", "OnButtonClass");
@@ -140,7 +140,7 @@ public class AvatarSelectTests
 	[Fact]
 	public void NextLoginShowsTheAvatarAndClassAndSuitClicksFollowTheRules()
 	{
-		RegisterToClassSelect("H4Login");
+		RegisterToClassSelect("AvatarB");
 		CreateMage();
 		TestWorld.RunUntil(InLobby);
 
@@ -210,7 +210,7 @@ public class AvatarSelectTests
 	[Fact]
 	public void OptionButtonHidesForAnIDOfZeroOrAMissingRow()
 	{
-		RegisterToClassSelect("H4Option");
+		RegisterToClassSelect("AvatarC");
 		// Warrior: male rows 11, 12 (face) and 21, 22 (hair), named by their Index.
 		AvatarCustomize_OptionButton kButton = Panel("Panel_AvatarCustomize/Grid_Face/1").GetComponent<AvatarCustomize_OptionButton>();
 		Assert.Equal(11, kButton.m_lCustomizeTableID);

@@ -38,20 +38,20 @@ public class GameDataExporterTests : IDisposable
 	{
 		TestWorld.ExportData();
 		Dictionary<long, object> dicItems;
-		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "ITEMS.bytes"), out dicItems);
+		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "ITEMS" + SheetExporter.STR_DATA_EXTENSION), out dicItems);
 		ITEMS kItem = (ITEMS)dicItems[1002];
 		Assert.Equal(1, kItem.SuitClass);
 		Assert.Equal(102, kItem.SuitID);
 		Assert.Equal("Icon_Suit_102", kItem.Icon);
 
 		Dictionary<long, object> dicList;
-		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "COLLECTION_LIST.bytes"), out dicList);
+		GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, "COLLECTION_LIST" + SheetExporter.STR_DATA_EXTENSION), out dicList);
 		Assert.Equal("1001,1002", ((COLLECTION_LIST)dicList[1]).ItemID);
 
 		foreach (string strFile in Directory.GetFiles(Path.Combine(TestWorld.RepoRoot, "GameDataCommon", "sheets"), "*.csv"))
 		{
 			Dictionary<long, object> dicRows;
-			GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, Path.GetFileNameWithoutExtension(strFile) + ".bytes"), out dicRows);
+			GameDataExporter.Import(Path.Combine(TestWorld.DataFolder, Path.GetFileNameWithoutExtension(strFile) + SheetExporter.STR_DATA_EXTENSION), out dicRows);
 			Assert.Equal(File.ReadAllLines(strFile).Length - 1, dicRows.Count);
 		}
 	}

@@ -110,11 +110,11 @@ public class Actor : MonoBehaviour
 		string strSuitPath = null;
 		string strHelmetPath = null;
 		ITEMS dataItem;
-		SUITS kSuitData;
+		SUITS dataSuit;
 		if (GameDataUtil.Get_ITEMS(_kSuitData.m_lItemTableID, out dataItem))
 		{
 			strSuitPath = STR_SUIT_PATH + dataItem.Resource;
-			if (GameDataUtil.Get_SUITS(dataItem.SuitID, out kSuitData) && kSuitData.ShowHair == 0)
+			if (GameDataUtil.Get_SUITS(dataItem.SuitID, out dataSuit) && dataSuit.ShowHair == 0)
 				strHelmetPath = STR_HELMET_PATH + dataItem.Resource;
 		}
 		m_objSuitModel = PutModel(m_objSuitModel, strSuitPath);

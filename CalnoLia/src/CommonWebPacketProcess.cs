@@ -140,7 +140,6 @@ public class CommonWebPacketProcess
 		kMail.m_iPostItemType = (int)json.GetNumber("type");
 		kMail.m_eCategory = RecvGlobalData.GetMailCategory((eMailItemType)kMail.m_iPostItemType);
 		kMail.m_lPostStringID = (long)json.GetNumber("string_id");
-		kMail.m_kDetailData = new RecvMailDetailData();
 		kMail.m_kDetailData.m_lTableID = (long)json.GetNumber("table_id");
 		kMail.m_kDetailData.m_iCount = (int)json.GetNumber("count");
 		kMail.m_dateEndTime = RecvGlobalData.ParseTime(json.GetString("end_time"));
